@@ -1,0 +1,86 @@
+using System.IO;
+using System.Collections.Generic;
+using AppConfig;
+
+namespace MultiIMUsw
+{
+    /// <summary>
+    /// Keeps one result row per procedure step with calFileLineNo &gt;= 0 and rewrites the whole
+    /// file on every update.
+    /// </summary>
+    class CalDataLogger
+    {
+        private const int LENGTH_OF_PREFIX = 8;
+        private const int LENGTH_OF_PACKET_NUMBER = 4;
+        private const int LENGTH_OF_DOUBLE = 4;
+        private int imuCnt;
+        private StreamWriter file;
+        private string path = "..\\";
+        private List<ImuDataType> data;
+        private int msg_length = 0;
+        private int axisCnt;
+        private int length_of_id = 0;
+        private string id = "";
+        private string sep = ",";
+        public bool IsOpen = false;
+        private int rows = 0;
+        public CalDataLogger(AppCfg cfg)
+        {
+            imuCnt = 1;
+            data = new List<ImuDataType>();
+            length_of_id = cfg.sensCfg.moduleID.Length;
+            id = cfg.sensCfg.moduleID;
+            axisCnt = cfg.sensCfg.axisCnt;
+            // Same packet-length rule as DataLogger: id + 8 + 4 + 4 per axis.
+            msg_length = length_of_id + LENGTH_OF_PREFIX + LENGTH_OF_PACKET_NUMBER + LENGTH_OF_DOUBLE * cfg.sensCfg.axisCnt;
+            this.path = cfg.calCfg.logPath;
+
+            foreach (CalStep prc in cfg.calCfg.procedure)
+            {
+                if (prc.calFileLineNo >= 0)
+                {
+                    rows++;
+                    data.Add(new ImuDataType(axisCnt));
+                }
+            }
+        }
+
+        public bool WriteRaw(ref ImuDataType datain, int index)
+        {
+            // Inserts rather than replaces, so each call adds a row and shifts later rows down.
+            this.data.Insert(index, datain);
+            // The file is recreated each time, so its content always matches the full in-memory
+            // list.
+            this.file = new StreamWriter(this.path);
+            foreach (ImuDataType row in data)
+            {
+                // All values go onto one line, each prefixed by the separator; no line breaks are
+                // written between rows.
+                foreach (double col in row.ImValues)
+                {
+                    double _col = (double)col;
+                    this.file.Write((sep + " {0:0.0000}"), _col);
+                }
+            }
+            this.file.Close();
+
+            return true;
+        }
+
+        public bool IsInit()
+        {
+            return this.IsOpen;
+        }
+
+        public void Dispose()
+        {
+            if (this != null)
+            {
+                if (this.file != null)
+                {
+                    this.file.Dispose();
+                }
+            }
+        }
+    }
+}

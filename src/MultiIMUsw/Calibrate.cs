@@ -1,0 +1,522 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using System.Timers;
+
+namespace MultiIMUsw
+{
+    /// <summary>
+    /// Runs calibration steps on a worker thread; a 100 ms timer counts down the remaining time and
+    /// clears the busy flag if the worker dies.
+    /// </summary>
+    class Calibrate
+    {
+        private static readonly Object _cntDwn = new Object();
+        private static readonly Object _calStep = new Object();
+        private static readonly Object _result = new Object();
+        private static readonly Object _autoCal = new Object();
+        System.Timers.Timer refresh;
+        public Thread tHandle = null;
+        /// <summary>
+        /// currentStep and cntDwn are volatile so the UI reads fresh values without locks.
+        /// </summary>
+        volatile int currentStep = 0, cntDwn = 0;
+        volatile bool isCalStep = false, result = false;
+        private bool isAutoCal = false;
+
+        // procedure story
+        public bool isProcedure;
+        public CalibrateDataType[] procedure = new CalibrateDataType[0];
+        private int datasize = 0;
+        public int CalStepCnt = 0;
+
+        public Calibrate(AppConfig.AppCfg cfg)
+        {
+            datasize = cfg.sensCfg.axisCnt;
+            isProcedure = false;
+            // 100 ms tick: cntDwn is held in tenths of a second, matching cntDwnSet's times-10
+            // scaling.
+            refresh = new System.Timers.Timer(100);
+            refresh.Elapsed += new ElapsedEventHandler(refresh_Elapsed);
+            refresh.Start();
+            lock (_calStep) { isCalStep = false; }
+            currentStep = 0;
+            cntDwn = 0;
+        }
+
+        public bool IsCalStep()
+        {
+            bool _iscalstep;
+            lock (_calStep) { _iscalstep = isCalStep; }
+            return _iscalstep;
+
+        }
+        public bool IsAutoCal()
+        {
+            bool _isautocal;
+            // Reads isAutoCal under the _calStep lock while writers use _autoCal, so the two do
+            // not exclude each other.
+            lock (_calStep) { _isautocal = isAutoCal; }
+            return _isautocal;
+        }
+        void refresh_Elapsed(object sender, ElapsedEventArgs e)
+        {
+            bool _iscalstep;
+            lock (_calStep) { _iscalstep = isCalStep; }
+            bool _resultVal; lock(_result){ _resultVal = this.result; }
+
+            cntDwnDec();
+            
+            // A worker that ended, for example after Abort, without clearing isCalStep would leave
+            // the class busy forever; this resets the flags.
+            if (tHandle != null)
+            {
+                if (!tHandle.IsAlive)
+                {
+                    if (_iscalstep)
+                    {
+                        lock (_result) { result = false; }
+                        lock (_calStep) { isCalStep = false; }
+                    }
+                }
+            }
+            if (IsAutoCal())
+            {
+
+            }
+        }
+        public bool Init(ref Imu SensorData, ref RotTable RotaryTable)
+        {
+            string msg = "";
+            bool erFlag = true;
+            ImuDataType ref_data = new ImuDataType(datasize);
+            if (!RotaryTable.IsAlive())
+            {
+                msg += "Rotary table is disconnected !\n";
+                erFlag = false;
+            }
+            // The procedure is read from the working directory.
+            if (!LoadProcedure("calProc.csv"))
+            {
+                msg += "Calibration procedure file \"calProc.csv\" not found or corrupted !\n";
+                erFlag = false;
+            }
+            if (!erFlag)
+            {
+                MessageBox.Show(msg);
+            }
+            return erFlag;
+        }
+        /// <summary>
+        /// Each line is parsed into one step; the array grows by one copy per line, and the first
+        /// bad line stops loading and marks the procedure unusable.
+        /// </summary>
+        public bool LoadProcedure(string path)
+        {
+            bool check = false;
+            try
+            {
+                if (File.Exists(path))
+                {
+                    StreamReader srFile = new StreamReader(path);
+                    int i = 0;
+                    string line = "";
+                    while (true)
+                    {
+
+                        line = srFile.ReadLine();
+                        if (line == null)
+                        {
+                            // i holds the index of the last line read, so the step count is i+1;
+                            // an empty file still gives 1, but check stays false because no line
+                            // set it true.
+                            this.CalStepCnt = i + 1;
+                            if (this.CalStepCnt > 0)
+                                check = true;
+                            else
+                                check = false;
+                            break;
+                        }
+                        // Not cleared before loading, so a second call appends to the steps
+                        // already held.
+                        i = 0;
+                        CalibrateDataType tmp = new CalibrateDataType(line);
+                        CalibrateDataType[] newProc = new CalibrateDataType[this.procedure.Length + 1];
+                        foreach (CalibrateDataType tmp_proc in this.procedure)
+                        {
+                            newProc[i] = new CalibrateDataType(tmp_proc);
+                            i++;
+                        }
+                        newProc[i] = new CalibrateDataType(line);
+                        this.procedure = newProc;
+                        if (!this.procedure[i].isOK)
+                        {
+                            check = false;
+                            break;
+                        }
+                        else
+                        {
+                            check = true;
+                        }
+                    }
+                    srFile.Close();
+                }
+                else
+                {
+                    check = false;
+                }
+            }
+            catch
+            {
+                check = false;
+            }
+
+            this.isProcedure = check;
+            return check;
+        }
+        /// <summary>
+        /// Start automatic procedure of calibration
+        /// </summary>
+        /// <param name="startNum">0 - fist calibration step; n - empty</param>
+        /// <returns></returns>
+        public bool StartAuto(int startNum)
+        {
+            this.currentStep = startNum;
+            if (this.isProcedure == true)
+            {
+                lock (_autoCal) { isAutoCal = true; }
+                return true;
+            }
+            return false;
+        }
+        /// <summary>
+        /// Stop automatic procedure of calibration
+        /// </summary>
+        /// <returns></returns>
+        public bool Stop()
+        {
+            lock (_autoCal) { isAutoCal = false; }
+            if (tHandle != null)
+            {
+                if (tHandle.IsAlive)
+                {
+                    // Thread.Abort stops a worker that may be in a busy-wait; flags are cleared
+                    // afterwards because the worker may not reach its own cleanup.
+                    tHandle.Abort();
+                }
+            }
+            cntDwnReset();
+            lock (_calStep) { isCalStep = false; }
+            lock (_result) { result = false; }
+            return true;
+        }
+        /// <summary>
+        /// Get current step number, when auto procedure is running
+        /// </summary>
+        /// <returns></returns>
+        public int getCurrentCalStepNum()
+        {
+            return this.currentStep;
+        }
+
+        /// <summary>
+        /// Reset Rotary Table
+        /// </summary>
+        /// <param name="RotaryTable">Rotary table description</param>
+        /// <param name="num">Number of procedure</param>
+        public void ResetTable(RotTable RotaryTable, int num)
+        {
+
+            // Runs on a worker so the UI stays responsive; tHandle tracks only the latest worker.
+            tHandle = new Thread(() => PrepareRotTable(RotaryTable, num));
+            tHandle.Start();
+
+        }
+        /// <summary>
+        /// Reset rotary table zero point
+        /// </summary>
+        /// <param name="RotaryTable">Rotary table description</param>
+        /// <param name="num">Number of procedure</param>
+        public void PrepareRotTable(RotTable RotaryTable, int num)
+        {
+            bool _resultVal = false;
+            // Does nothing if another step is running; result then stays false and the error box
+            // is shown.
+            if (!IsCalStep())
+            {
+                lock (_result) { result = false; }
+                lock (_calStep) { isCalStep = true; }
+                currentStep = num;
+                _resultVal = RotaryTable.Reset();
+                lock (_calStep) { isCalStep = false; }
+                lock (_result) { result = _resultVal; }
+            }
+            if (!_resultVal)
+            {
+                MessageBox.Show("Rotary table zero point reset failed !");
+            }
+        }
+        /// <summary>
+        /// Delete average data from gyro data
+        /// </summary>
+        /// <param name="SensorData">Sensor description</param>
+        /// <param name="time">time of data recording in seconds</param>
+        public void RemoveGyroOffset(Imu SensorData, int time, int num)
+        {
+            
+            tHandle = new Thread(() => RemoveGyroOff(SensorData, time, num));
+            tHandle.Start();
+            
+        }
+        public bool RemoveGyroOff(Imu SensorData, int time, int num)
+        {
+            bool _resultVal = false;
+            if (!IsCalStep())
+            {
+                lock (_calStep) { isCalStep = true; }
+                currentStep = num;
+                SensorData.GyroOffReset();
+                cntDwnSet(time);
+                // time is in seconds; the average takes milliseconds, e.g. 5 s gives 5000.
+                _resultVal = SensorData.AverageFromNow(time * 1000, num);
+                while (SensorData.IsAvgInProgress()) ;
+                lock (_calStep) { isCalStep = false; }
+            }
+            if (!_resultVal)
+            {
+                MessageBox.Show("Rotary table zero point reset failed !");
+            }
+            lock (_result) { result = _resultVal; }
+            return _resultVal;
+        }
+        public void CalibrationStep(Imu SensorData, RotTable RotaryTable, int num)
+        {
+            tHandle = new Thread(() => CalStep(SensorData, RotaryTable, num));
+            tHandle.Start();
+        }
+        /// <summary>
+        /// Static axes are positioned first; then at most one axis spins at its set speed (IA wins
+        /// if both have one) while the readings are averaged for the step time.
+        /// </summary>
+        private bool CalStep(Imu SensorData, RotTable RotaryTable, int num)
+        {
+            bool _resultVal = false;
+            if (!IsCalStep())
+            {
+                lock (_calStep) { isCalStep = true; }
+                currentStep = num;
+                // Zero speed on an axis means move it to its set position at the table's standard
+                // speed.
+                if (this.procedure[num].velIA == 0)
+                {
+                    RotaryTable.Move(RotaryTable.StdVel, this.procedure[num].posIA, RotTableData.IA);
+                    while (RotaryTable.IsMoving()) ;
+                    // check if rotary table is going to stop
+                    if (RotaryTable.IsStop())
+                    {
+                        lock (_calStep) { isCalStep = false; }
+                        lock (_result) { result = false; }
+                        return false;
+                    }
+
+                }
+                if (this.procedure[num].velOA == 0)
+                {
+                    RotaryTable.Move(RotaryTable.StdVel, this.procedure[num].posOA, RotTableData.OA);
+                    while (RotaryTable.IsMoving()) ;
+                    // check if rotary table is going to stop
+                    if (RotaryTable.IsStop())
+                    {
+                        lock (_calStep) { isCalStep = false; }
+                        lock (_result) { result = false; }
+                        return false;
+                    }
+                }
+                if (this.procedure[num].velIA != 0 || this.procedure[num].velOA != 0)
+                {
+                    double vel = 0;
+                    double end = 0;
+                    int axis = RotTableData.IA;
+                    double time_limit = 0;
+                    if (this.procedure[num].velIA != 0)
+                    {
+                        vel = this.procedure[num].velIA;
+                        axis = RotTableData.IA;
+                        // The spin runs toward the axis limit in the direction of the velocity
+                        // sign.
+                        if (vel > 0) end = RotaryTable.MaxPosIA; else end = RotaryTable.MinPosIA;
+                    }
+                    else
+                    {
+                        vel = this.procedure[num].velOA;
+                        axis = RotTableData.OA;
+                        if (vel > 0) end = RotaryTable.MaxPosOA; else end = RotaryTable.MinPosOA;
+                    }
+                    time_limit = RotaryTable.EstMoveTimeOnSpeed(vel, end, axis);
+                    // If the remaining travel would not last the step time, the axis first goes to
+                    // the opposite limit to get the full range.
+                    if (time_limit < this.procedure[num].time)
+                    {
+                        double start = 0;
+                        if (this.procedure[num].velIA != 0)
+                        {
+                            if (vel < 0) start = RotaryTable.MaxPosIA; else start = RotaryTable.MinPosIA;
+                        }
+                        else
+                        {
+                            if (vel < 0) start = RotaryTable.MaxPosOA; else start = RotaryTable.MinPosOA;
+                        }
+                        RotaryTable.Move(RotaryTable.StdVel, start, axis);
+                        while (RotaryTable.IsMoving()) ;
+                        // check if rotary table is going to stop
+                        if (RotaryTable.IsStop())
+                        {
+                            lock (_calStep) { isCalStep = false; }
+                            lock (_result) { result = false; }
+                            return false;
+                        }
+                    }
+                    // Estimated again from the new position; if even the full range is too short,
+                    // the step fails with a message.
+                    time_limit = RotaryTable.EstMoveTimeOnSpeed(vel, end, axis);
+                    if (time_limit < this.procedure[num].time)
+                    {
+                        MessageBox.Show("Rotation time for step " + num.ToString() + " cannot be reached ! Maximum time for velocity" + Math.Abs(vel).ToString() + "dg/s is " + time_limit.ToString() + "s. Please edit procedure.");
+                        lock (_calStep) { isCalStep = false; }
+                        lock (_result) { result = false; }
+                        return false;
+
+                    }
+                    RotaryTable.Move(vel, end, axis);
+                    while (Math.Abs(RotaryTable.GetSpeed(axis)) < Math.Abs(vel) && RotaryTable.IsMoving() && RotaryTable.IsAlive() && !RotaryTable.IsStop()) ;
+                    // check if rotary table is going to stop
+                    if (RotaryTable.IsStop())
+                    {
+                        lock (_calStep) { isCalStep = false; }
+                        lock (_result) { result = false; }
+                        return false;
+                    }
+                }
+                // The time is cast to int before multiplying, so fractions are dropped: 2.5 s
+                // gives 2000 ms. The averager gets num+1 as its index.
+                SensorData.AverageFromNow((int)this.procedure[num].time * 1000, num + 1);
+                cntDwnSet((int)(this.procedure[num].time));
+                while (SensorData.IsAvgInProgress()) ;
+                // The table is checked after averaging so a stop during the measurement fails the
+                // step.
+                if (RotaryTable.IsStop())
+                {
+                    lock (_calStep) { isCalStep = false; }
+                    lock (_result) { result = false; }
+                    return false;
+                }
+                RotaryTable.Stop();
+            }
+            // _resultVal is never set true in this method, so result is always false afterwards.
+            lock (_result) { result = _resultVal; }
+            lock (_calStep) { isCalStep = false; }
+            return _resultVal;
+        }
+
+        /// <summary>
+        /// Set count down
+        /// </summary>
+        /// <param name="time">Time in seconds</param>
+        public void cntDwnSet(int time)
+        {
+            lock (_cntDwn)
+            {
+                // Stored in 100 ms ticks, e.g. 3 s becomes 30.
+                cntDwn = time * 10;
+            }
+        }
+        public void cntDwnReset()
+        {
+            lock (_cntDwn)
+            {
+                cntDwn = 0;
+            }
+        }
+        public void cntDwnDec()
+        {
+            lock (_cntDwn)
+            {
+                if (cntDwn > 0) cntDwn--;
+            }
+        }
+        public string cntDwnGet()
+        {
+            double var;
+            lock (_cntDwn)
+            {
+                var = (double)cntDwn;
+            }
+            // Converts ticks back to seconds, e.g. 25 gives "2.5".
+            return (var / 10).ToString();
+        }
+
+
+    }
+    /// <summary>
+    /// One parsed procedure line: position, velocity for both axes, duration, note and its
+    /// result-row position.
+    /// </summary>
+    class CalibrateDataType
+    {
+        public int calFilePos;
+        public double posIA;
+        public double posOA;
+        public double velIA;
+        public double velOA;
+        public double time;
+        public string note;
+        public bool isOK;
+
+        public CalibrateDataType()
+        {
+            calFilePos = 0; posIA = 0; posOA = 0; velIA = 0; velOA = 0; time = 0; note = ""; isOK = false;
+        }
+
+        public CalibrateDataType(CalibrateDataType a)
+        {
+            calFilePos = a.calFilePos;
+            posIA = a.posIA;
+            posOA = a.posOA;
+            velIA = a.velIA;
+            velOA = a.velOA;
+            time = a.time;
+            note = a.note;
+            isOK = a.isOK;
+        }
+        public CalibrateDataType(string fileLine)
+            : this()
+        {
+            // A line needs at least seven comma-separated fields; field 6 is the note, so commas
+            // inside a note cut it short. Parsing uses the current culture's number format.
+            string[] words = fileLine.Split(',');
+            if (words.Length > 6)
+            {
+                try
+                {
+                    calFilePos = Int32.Parse(words[0]);
+                    posIA = Double.Parse(words[1]);
+                    posOA = Double.Parse(words[2]);
+                    velIA = Double.Parse(words[3]);
+                    velOA = Double.Parse(words[4]);
+                    time = Double.Parse(words[5]);
+                    note = words[6];
+                    isOK = true;
+                }
+                catch
+                {
+                    isOK = false;
+                }
+            }
+            else
+            {
+                isOK = false;
+            }
+        }
+    }
+}
