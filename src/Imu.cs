@@ -41,9 +41,12 @@ public class Imu
     // constant variables end
 
     // Flags
-    private int avgcnt = 0, avgcntpreset = 0;
+    // avgcnt counts the samples still to add; 0 means divide and write on the next sample, and -1
+    // means no average is running.
+    private int avgcnt = -1, avgcntpreset = 0;
     private float datarate = 0;
     private int avgpos = 0;
+    private double written = -1; // message number of the last sample written to the log files
     // Flags end
      
     /// <summary>
@@ -79,7 +82,8 @@ public class Imu
 
     /// <summary>
     /// Runs on a thread-pool thread, not the GUI thread. While avgcnt is above zero each new sample
-    /// is added to avg; at zero the sum is divided by the preset count and logged.
+    /// is added to avg; at zero the sum is divided by the preset count and logged once, and avgcnt
+    /// goes back to -1.
     /// </summary>
     private void refresh_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
     {
@@ -100,9 +104,10 @@ public class Imu
                 if ((avgcnt > 0))
                 {
                     // copy data
+                    // The new samples are the last cnt entries of Data.
                     for (int k = 0; k < avg.ImValues.Length; k++)
                     {
-                        avg.ImValues[k] += Data[i].ImValues[k];
+                        avg.ImValues[k] += Data[Data.Length - cnt + i].ImValues[k];
                     }
 
                     avgcnt--;
@@ -115,6 +120,7 @@ public class Imu
                         avg.ImValues[k] /= avgcntpreset;
                     }
                     caldata.WriteRaw(ref avg, avgpos); 
+                    avgcnt = -1;
                 }
                 else break ;
                
@@ -129,9 +135,17 @@ public class Imu
                 Dispose();
         }
 
-        // Writing to files
-        if (write > 4)
-            data.WriteRaw(ref Data);
+        // Writing to files: only the samples not written yet, which are then dropped from Data
+        // but for the latest one.
+        if (write > 4 && Data.Length > 0)
+        {
+            int first = GetIndex(written) + 1;
+            ImuDataType[] fresh = new ImuDataType[Data.Length - first];
+            Array.Copy(Data, first, fresh, 0, fresh.Length);
+            data.WriteRaw(ref fresh);
+            written = End;
+            DisposeDataUntil(End - 1);
+        }
     }
     public void Dispose()
     {
@@ -250,6 +264,8 @@ public class Imu
                 // extraD spans them inclusive.
                 if (this.getDataSpan(ref buffer, ref extraStart, ref extraEnd, ref extraD))
                 {
+                    // A packet of this module was found, so the module answers.
+                    Id = id;
                     if (this.firstRun)
                     {
                         this.firstRun = false;
@@ -313,12 +329,12 @@ public class Imu
     }
     /// <summary>
     /// Drops entries up to and including lastMsgNum and returns the new DataCount; Data is
-    /// unchanged unless lastMsgNum maps to an index above 0.
+    /// unchanged unless lastMsgNum lies within Data.
     /// </summary>
     private int DisposeDataUntil(double lastMsgNum)
     {
         int index = this.GetIndex(lastMsgNum);
-        if (index > 0)
+        if (index >= 0)
         {
             if (index < (Data.Length - 1))
             {
@@ -361,10 +377,10 @@ public class Imu
         else return false;
     }
     #endregion
-    // Tells whether an average is still being collected
+    // Tells whether an average is still being collected or not divided yet
     public bool IsAvgInProgress()
     {
-        return (avgcnt > 0);
+        return (avgcnt >= 0);
     }
     /// <summary>
     /// Blocks the caller until refresh_Elapsed counts avgcnt down, so the refresh timer must be

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 
 using System.IO;
@@ -770,7 +770,8 @@ namespace AppConfig
 				x.maxjerk == y.maxjerk &&
 				x.maxspeed == y.maxspeed &&
 				x.travelSpeed == y.travelSpeed &&
-				x.limitPos == y.limitPos );
+				x.limitPos[0] == y.limitPos[0] &&
+				x.limitPos[1] == y.limitPos[1] );
 			}
 		/// <summary>
 		/// Equivalence comparison operator. Compares all members of both sides of expression.

@@ -47,20 +47,23 @@ namespace MultiIMUsw
 
         public bool WriteRaw(ref ImuDataType datain, int index)
         {
-            // Inserts rather than replaces, so each call adds a row and shifts later rows down.
-            this.data.Insert(index, datain);
+            // A negative row, such as a step's offset average, writes nothing.
+            if (index < 0)
+                return false;
+            // The average takes its row's place.
+            this.data[index] = datain;
             // The file is recreated each time, so its content always matches the full in-memory
             // list.
             this.file = new StreamWriter(this.path);
             foreach (ImuDataType row in data)
             {
-                // All values go onto one line, each prefixed by the separator; no line breaks are
-                // written between rows.
+                // Each row is a line, each value prefixed by the separator.
                 foreach (double col in row.ImValues)
                 {
                     double _col = (double)col;
                     this.file.Write((sep + " {0:0.0000}"), _col);
                 }
+                this.file.WriteLine();
             }
             this.file.Close();
 

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -30,9 +32,16 @@ namespace MultiIMUsw
         public CalibrateDataType[] procedure = new CalibrateDataType[0];
         private int datasize = 0;
         public int CalStepCnt = 0;
+        // The configured procedure and the devices it runs on, kept by Init.
+        private AppConfig.AppCfg cfg;
+        private List<AppConfig.CalStep> steps = new List<AppConfig.CalStep>();
+        private Imu imu;
+        private RotTable table;
+        private bool isStepStarted = false;
 
         public Calibrate(AppConfig.AppCfg cfg)
         {
+            this.cfg = cfg;
             datasize = cfg.sensCfg.axisCnt;
             isProcedure = false;
             // 100 ms tick: cntDwn is held in tenths of a second, matching cntDwnSet's times-10
@@ -74,7 +83,9 @@ namespace MultiIMUsw
             {
                 if (!tHandle.IsAlive)
                 {
-                    if (_iscalstep)
+                    // Read again once the worker is dead, so a worker that has just ended well is
+                    // not taken for one that died.
+                    if (IsCalStep())
                     {
                         lock (_result) { result = false; }
                         lock (_calStep) { isCalStep = false; }
@@ -83,8 +94,59 @@ namespace MultiIMUsw
             }
             if (IsAutoCal())
             {
-
+                lock (_autoCal)
+                {
+                    RunAuto();
+                }
             }
+        }
+        /// <summary>
+        /// Starts each step once the one before it has ended: its worker has returned and its
+        /// countdown has run out. The run ends after the last step, or when a step failed.
+        /// </summary>
+        private void RunAuto()
+        {
+            if (!isAutoCal || (tHandle != null && tHandle.IsAlive) || cntDwn > 0)
+                return;
+            if (isStepStarted)
+            {
+                isStepStarted = false;
+                bool _resultVal;
+                lock (_result) { _resultVal = this.result; }
+                if (!_resultVal)
+                {
+                    Stop();
+                    return;
+                }
+                currentStep++;
+            }
+            if (currentStep >= steps.Count)
+            {
+                isAutoCal = false;
+                if (cfg.calCfg.runExe)
+                {
+                    Process.Start(cfg.calCfg.calExePath, "\"" + cfg.calCfg.logPath + "\"");
+                }
+                return;
+            }
+            switch (steps[currentStep].command)
+            {
+                case AppConfig.CalCmd.HOME:
+                    ResetTable(table, currentStep);
+                    break;
+                case AppConfig.CalCmd.REMOVE_OFFSET:
+                    RemoveGyroOffset(imu, (int)steps[currentStep].time, currentStep);
+                    break;
+                case AppConfig.CalCmd.WAIT:
+                    lock (_result) { result = true; }
+                    cntDwnSet((int)steps[currentStep].time);
+                    break;
+                default:
+                    // MOVE, STATIC and ROTATE.
+                    CalibrationStep(imu, table, currentStep);
+                    break;
+            }
+            isStepStarted = true;
         }
         public bool Init(ref Imu SensorData, ref RotTable RotaryTable)
         {
@@ -96,16 +158,21 @@ namespace MultiIMUsw
                 msg += "Rotary table is disconnected !\n";
                 erFlag = false;
             }
-            // The procedure is read from the working directory.
-            if (!LoadProcedure("calProc.csv"))
+            // The steps are the configured procedure, checked as the calibration tab checks them.
+            if (!cfg.CalSetupIsValid())
             {
-                msg += "Calibration procedure file \"calProc.csv\" not found or corrupted !\n";
+                msg += "Calibration setup is not valid !\n";
                 erFlag = false;
             }
+            steps = cfg.calCfg.procedure;
+            CalStepCnt = steps.Count;
+            imu = SensorData;
+            table = RotaryTable;
             if (!erFlag)
             {
                 MessageBox.Show(msg);
             }
+            this.isProcedure = erFlag;
             return erFlag;
         }
         /// <summary>
@@ -185,7 +252,7 @@ namespace MultiIMUsw
             this.currentStep = startNum;
             if (this.isProcedure == true)
             {
-                lock (_autoCal) { isAutoCal = true; }
+                lock (_autoCal) { isStepStarted = false; isAutoCal = true; }
                 return true;
             }
             return false;
@@ -278,8 +345,9 @@ namespace MultiIMUsw
                 currentStep = num;
                 SensorData.GyroOffReset();
                 cntDwnSet(time);
-                // time is in seconds; the average takes milliseconds, e.g. 5 s gives 5000.
-                _resultVal = SensorData.AverageFromNow(time * 1000, num);
+                // time is in seconds, as the average takes it; the step's own row is negative, so
+                // it writes no row.
+                _resultVal = SensorData.AverageFromNow(time, this.steps[num].calFileLineNo);
                 while (SensorData.IsAvgInProgress()) ;
                 lock (_calStep) { isCalStep = false; }
             }
@@ -308,9 +376,9 @@ namespace MultiIMUsw
                 currentStep = num;
                 // Zero speed on an axis means move it to its set position at the table's standard
                 // speed.
-                if (this.procedure[num].velIA == 0)
+                if (this.steps[num].speedIA == 0)
                 {
-                    RotaryTable.Move(RotaryTable.StdVel, this.procedure[num].posIA, RotTableData.IA);
+                    RotaryTable.Move(RotaryTable.StdVel, this.steps[num].possitionIA, RotTableData.IA);
                     while (RotaryTable.IsMoving()) ;
                     // check if rotary table is going to stop
                     if (RotaryTable.IsStop())
@@ -321,9 +389,9 @@ namespace MultiIMUsw
                     }
 
                 }
-                if (this.procedure[num].velOA == 0)
+                if (this.steps[num].speedOA == 0)
                 {
-                    RotaryTable.Move(RotaryTable.StdVel, this.procedure[num].posOA, RotTableData.OA);
+                    RotaryTable.Move(RotaryTable.StdVel, this.steps[num].possitionOA, RotTableData.OA);
                     while (RotaryTable.IsMoving()) ;
                     // check if rotary table is going to stop
                     if (RotaryTable.IsStop())
@@ -333,15 +401,15 @@ namespace MultiIMUsw
                         return false;
                     }
                 }
-                if (this.procedure[num].velIA != 0 || this.procedure[num].velOA != 0)
+                if (this.steps[num].speedIA != 0 || this.steps[num].speedOA != 0)
                 {
                     double vel = 0;
                     double end = 0;
                     int axis = RotTableData.IA;
                     double time_limit = 0;
-                    if (this.procedure[num].velIA != 0)
+                    if (this.steps[num].speedIA != 0)
                     {
-                        vel = this.procedure[num].velIA;
+                        vel = this.steps[num].speedIA;
                         axis = RotTableData.IA;
                         // The spin runs toward the axis limit in the direction of the velocity
                         // sign.
@@ -349,17 +417,17 @@ namespace MultiIMUsw
                     }
                     else
                     {
-                        vel = this.procedure[num].velOA;
+                        vel = this.steps[num].speedOA;
                         axis = RotTableData.OA;
                         if (vel > 0) end = RotaryTable.MaxPosOA; else end = RotaryTable.MinPosOA;
                     }
                     time_limit = RotaryTable.EstMoveTimeOnSpeed(vel, end, axis);
                     // If the remaining travel would not last the step time, the axis first goes to
                     // the opposite limit to get the full range.
-                    if (time_limit < this.procedure[num].time)
+                    if (time_limit < this.steps[num].time)
                     {
                         double start = 0;
-                        if (this.procedure[num].velIA != 0)
+                        if (this.steps[num].speedIA != 0)
                         {
                             if (vel < 0) start = RotaryTable.MaxPosIA; else start = RotaryTable.MinPosIA;
                         }
@@ -380,7 +448,7 @@ namespace MultiIMUsw
                     // Estimated again from the new position; if even the full range is too short,
                     // the step fails with a message.
                     time_limit = RotaryTable.EstMoveTimeOnSpeed(vel, end, axis);
-                    if (time_limit < this.procedure[num].time)
+                    if (time_limit < this.steps[num].time)
                     {
                         MessageBox.Show("Rotation time for step " + num.ToString() + " cannot be reached ! Maximum time for velocity" + Math.Abs(vel).ToString() + "dg/s is " + time_limit.ToString() + "s. Please edit procedure.");
                         lock (_calStep) { isCalStep = false; }
@@ -398,10 +466,9 @@ namespace MultiIMUsw
                         return false;
                     }
                 }
-                // The time is cast to int before multiplying, so fractions are dropped: 2.5 s
-                // gives 2000 ms. The averager gets num+1 as its index.
-                SensorData.AverageFromNow((int)this.procedure[num].time * 1000, num + 1);
-                cntDwnSet((int)(this.procedure[num].time));
+                // The averager takes the time in seconds and the step's own result row.
+                SensorData.AverageFromNow(this.steps[num].time, this.steps[num].calFileLineNo);
+                cntDwnSet((int)(this.steps[num].time));
                 while (SensorData.IsAvgInProgress()) ;
                 // The table is checked after averaging so a stop during the measurement fails the
                 // step.
@@ -412,8 +479,8 @@ namespace MultiIMUsw
                     return false;
                 }
                 RotaryTable.Stop();
+                _resultVal = true;
             }
-            // _resultVal is never set true in this method, so result is always false afterwards.
             lock (_result) { result = _resultVal; }
             lock (_calStep) { isCalStep = false; }
             return _resultVal;

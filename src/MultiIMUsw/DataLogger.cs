@@ -50,6 +50,7 @@ namespace MultiIMUsw
                             if (cfg.spec[i].LogFilePath == paths[j].path)
                             {
                                 paths[j].index.Add(i);
+                                break;
                             }
                             else
                             {
@@ -58,10 +59,11 @@ namespace MultiIMUsw
                                 if(j == paths.Count -1){
                                     dataNode tmp = new dataNode()
                                     {
-                                        index = new List<int>(i),
+                                        index = new List<int> { i },
                                         path = cfg.spec[i].LogFilePath
                                     };
                                     paths.Add(tmp);
+                                    break;
                                 }
                             }
                         }
@@ -72,7 +74,7 @@ namespace MultiIMUsw
                     // The first axis always creates a node, even when its path is empty.
                     dataNode tmp = new dataNode()
                     {
-                        index = new List<int>(i),
+                        index = new List<int> { i },
                         path = cfg.spec[i].LogFilePath
                     };
                     paths.Add(tmp);
@@ -131,8 +133,8 @@ namespace MultiIMUsw
         }
 
         /// <summary>
-        /// Each sample gets one line per file: the message number, then the values; the last value
-        /// is written twice, the second time ending the line.
+        /// Each sample gets one line per file: the message number, then the values of the file's
+        /// own axes.
         /// </summary>
         public bool WriteRaw(ref ImuDataType[] data)
         {
@@ -146,9 +148,9 @@ namespace MultiIMUsw
                         {
                             file[k].Write("{0:0.0000}", data[i].ImMsgNum);
                         }
-                        file[k].Write((sep + " {0:0.0000}"), data[i].ImValues[j]);
+                        file[k].Write((sep + " {0:0.0000}"), data[i].ImValues[paths[k].index[j]]);
                         if (j == paths[k].index.Count - 1)
-                            file[k].WriteLine((sep + " {0:0.0000}"), data[i].ImValues[j]);
+                            file[k].WriteLine();
                     }
                 }
             }

@@ -65,10 +65,11 @@ namespace MultiIMUsw
 
             this.StdVel = cfg.rotTabCfg.travelSpeed;
             this.MaxVel = cfg.rotTabCfg.maxspeed;
-            this.MaxPosOA = cfg.rotTabCfg.limitPos[RotTableData.OA].OA;
-            this.MaxPosIA = cfg.rotTabCfg.limitPos[RotTableData.IA].IA;
-            this.MinPosOA = cfg.rotTabCfg.limitPos[RotTableData.OA].OA;
-            this.MinPosIA = cfg.rotTabCfg.limitPos[RotTableData.IA].IA;
+            // In limitPos, index 0 holds the negative limits and index 1 the positive ones.
+            this.MaxPosOA = cfg.rotTabCfg.limitPos[(int)PossitionMinMax.max].OA;
+            this.MaxPosIA = cfg.rotTabCfg.limitPos[(int)PossitionMinMax.max].IA;
+            this.MinPosOA = cfg.rotTabCfg.limitPos[(int)PossitionMinMax.min].OA;
+            this.MinPosIA = cfg.rotTabCfg.limitPos[(int)PossitionMinMax.min].IA;
         }
 
         //Privates functions
