@@ -44,11 +44,17 @@ namespace ImuCal.Tests
                     Assert.True(calibrate.Init(ref imu, ref table));
                     Assert.True(calibrate.StartAuto(0));
                     Assert.True(calibrate.IsAutoCal());
-                    during(calibrate, table, imu);
-                    calibrate.Stop();
-                    table.Disconnect();
-                    imu.Disconnect();
-                    imu.Dispose();
+                    try
+                    {
+                        during(calibrate, table, imu);
+                    }
+                    finally
+                    {
+                        calibrate.Stop();
+                        table.Disconnect();
+                        imu.Disconnect();
+                        imu.Dispose();
+                    }
                 }
             }
         }
@@ -118,7 +124,9 @@ namespace ImuCal.Tests
                 Step(CalCmd.STATIC, 0, 0, 0, time: 1));
             Run(cfg, (calibrate, table, imu) =>
             {
-                Assert.True(Wait.Until(() => calibrate.getCurrentCalStepNum() == 1 && table.GetSpeed(RotTableData.IA) > 0, 20));
+                Assert.True(Wait.Until(() => calibrate.getCurrentCalStepNum() == 1 && table.GetSpeed(RotTableData.IA) > 0, 20),
+                    "step " + calibrate.getCurrentCalStepNum() + ", running " + calibrate.IsAutoCal() + ", table alive " + table.IsAlive() +
+                    ", speed " + table.GetSpeed(RotTableData.IA) + ", position " + table.GetPossition(RotTableData.IA));
                 table.HardStop();
                 Assert.True(Wait.Until(() => !calibrate.IsAutoCal(), 5));
                 Assert.Equal(1, calibrate.getCurrentCalStepNum());
