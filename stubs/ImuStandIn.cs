@@ -46,10 +46,13 @@ static class ImuStandIn
                     port.Write(packet.ToArray(), 0, (int)packet.Length);
                     port.Flush();
                 }
-                // Keeps the rate over time, not per packet.
+                // Keeps the rate over time, not per packet; a line that blocked the writes (nobody
+                // reading) restarts the schedule instead of bursting what was missed.
                 TimeSpan due = TimeSpan.FromSeconds(n / rate) - (DateTime.UtcNow - start);
                 if (due > TimeSpan.Zero)
                     Thread.Sleep(due);
+                else if (due < TimeSpan.FromSeconds(-1))
+                    start = DateTime.UtcNow - TimeSpan.FromSeconds(n / rate);
             }
         }
     }

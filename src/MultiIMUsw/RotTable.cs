@@ -482,8 +482,13 @@ namespace MultiIMUsw
                         ret = true;
                     }
                     // The status character 'P' means not moving, and any other value counts as
-                    // moving. IsMoving and Reset rely on this.
-                    isMoving = (table.actStat != 'P') ? true : false;
+                    // moving. IsMoving and Reset rely on this. A command queued while this reply
+                    // was awaited has set isMoving itself, so this older status leaves it.
+                    lock (_saveCmd)
+                    {
+                        if (cmd == command.STATUS)
+                            isMoving = (table.actStat != 'P') ? true : false;
+                    }
                 }
                 else
                 {
