@@ -43,6 +43,10 @@ namespace ImuCal.Tests
                 Assert.True(imu.Connect(device.Port, 115200));
                 Assert.True(imu.IsConnect());
                 Thread.Sleep(4500);
+                // What was written is dropped from Data, all but the latest sample.
+                ImuDataType[] data = imu.Data;
+                Assert.InRange(data.Length, 1, 80);
+                Assert.Equal(data[data.Length - 1].ImMsgNum, imu.End);
                 Assert.True(imu.Disconnect());
                 Assert.False(imu.IsConnect());
                 imu.Dispose();
