@@ -1259,9 +1259,9 @@ namespace ImuCalMainApp
                             DGVcalProc.Rows[row_index].Cells[j].ReadOnly = true;
                         }
                     }
-                    // HOME, MOVE, WAIT and REMOVE_OFFSET each write their own fixed negative value
-                    // into cell 9: -1, -2, -3 and -4 respectively.
-                    DGVcalProc.Rows[row_index].Cells[9].Value = -1;
+                    // HOME, MOVE, WAIT and REMOVE_OFFSET each write their own fixed negative row
+                    // number into the step: -1, -2, -3 and -4 respectively.
+                    _configAppCfg.calCfg.procedure[row_index].calFileLineNo = -1;
                     break;
 
                 case AppConfig.CalCmd.MOVE:
@@ -1280,7 +1280,7 @@ namespace ImuCalMainApp
                             DGVcalProc.Rows[row_index].Cells[j].ReadOnly = true;
                         }
                     }
-                    DGVcalProc.Rows[row_index].Cells[9].Value = -2;
+                    _configAppCfg.calCfg.procedure[row_index].calFileLineNo = -2;
 
                     // Position can't be 0.
                     if (_configAppCfg.rotTabCfg.posInRange(_configAppCfg.calCfg.procedure[row_index].possition).IA <= 0)
@@ -1311,7 +1311,7 @@ namespace ImuCalMainApp
                             DGVcalProc.Rows[row_index].Cells[j].ReadOnly = true;
                         }
                     }
-                    DGVcalProc.Rows[row_index].Cells[9].Value = -4;
+                    _configAppCfg.calCfg.procedure[row_index].calFileLineNo = -4;
 
                     // Positive time 
                     if (_configAppCfg.calCfg.procedure[row_index].time <= 0)
@@ -1337,7 +1337,7 @@ namespace ImuCalMainApp
                             DGVcalProc.Rows[row_index].Cells[j].ReadOnly = true;
                         }
                     }
-                    DGVcalProc.Rows[row_index].Cells[9].Value = -3;
+                    _configAppCfg.calCfg.procedure[row_index].calFileLineNo = -3;
 
                     // Positive time 
                     if (_configAppCfg.calCfg.procedure[row_index].time <= 0)
@@ -1505,9 +1505,9 @@ namespace ImuCalMainApp
             c11.Visible = false;
 
 
-            // The resulting column order is: 0 row number, 1 command, 2 and 3 positions, 4 and 5
-            // speeds, 6 time, 7 note, 8 pos and 9 sp. The last two are hidden.
-            DGVcalProc.Columns.AddRange(new DataGridViewColumn[] { c9,c2, c3, c4, c5, c6, c7,c8, c10 , c11});
+            // The resulting column order is the one checkRow reads: 0 command, 1 and 2 positions,
+            // 3 and 4 speeds, 5 pos and 6 sp (both hidden), 7 time, 8 note and 9 row number.
+            DGVcalProc.Columns.AddRange(new DataGridViewColumn[] { c2, c3, c4, c5, c6, c10, c11, c7, c8, c9});
         }
 
         // context menus click functions.

@@ -152,5 +152,28 @@ namespace ImuCal.Tests
                 Assert.EndsWith("*", main.Text);
             }
         }
+
+        [Fact]
+        public void CalibrationProcedureTabLoadsItsStepsAndHandsBackTheFixedRowNumber()
+        {
+            using (MainFrame main = new MainFrame())
+            {
+                main.Show();
+                main.generalAppCfg.calCfg.procedure.Add(Step(CalCmd.HOME, 5));
+                main.generalAppCfg.calCfg.procedure.Add(Step(CalCmd.STATIC, 0, 45, 45, 0, 0, 2));
+                ConfigFrame config = new ConfigFrame();
+                config.startUpTab = "TPcalProc";
+                config.Owner = main;
+                config.Show();
+                DataGridView grid = (DataGridView)config.Controls.Find("DGVcalProc", true)[0];
+                Assert.Equal(CalCmd.HOME, grid.Rows[0].Cells[0].Value);
+                Assert.False(grid.Rows[0].Cells[0].ReadOnly);
+                Assert.True(grid.Rows[0].Cells[7].ReadOnly);
+                Assert.False(grid.Rows[1].Cells[7].ReadOnly);
+                config.Close();
+
+                Assert.Equal(-1, main.generalAppCfg.calCfg.procedure[0].calFileLineNo);
+            }
+        }
     }
 }
