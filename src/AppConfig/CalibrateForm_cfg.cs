@@ -44,8 +44,8 @@ namespace AppConfig
 
         /// <summary>
         /// A ROTATE or STATIC step must have a unique, non-negative calFileLineNo, and unless it is
-        /// 0 some other step must hold the number one lower. Example: numbers 0,1,2 pass; 0,2 fail
-        /// for 2; a second 1 fails. Other commands always pass.
+        /// 0 some other ROTATE or STATIC step must hold the number one lower. Example: numbers 0,1,2
+        /// pass; 0,2 fail for 2; a second 1 fails. Other commands always pass.
         /// </summary>
         public bool ProcStepNumIsOk(int row_index)
         {
@@ -57,7 +57,9 @@ namespace AppConfig
                     return false;
                 for (int i = 0; i < procedure.Count; i++)
                 {
-                    if (i != row_index)
+                    // Only other ROTATE and STATIC steps hold result rows; the fixed numbers of
+                    // the other commands are neither duplicates nor predecessors.
+                    if (i != row_index && (procedure[i].command == CalCmd.ROTATE || procedure[i].command == CalCmd.STATIC))
                     {
                         if(procedure[i].calFileLineNo == procedure[row_index].calFileLineNo)
                             anotherMatchStepCnt++;

@@ -56,8 +56,8 @@ namespace AppConfig
 				// and set changed flag to true. Otherwise ignore the assignement.
 				if ( _rotTabCfg != value )
 					{
-					// The copy constructor takes the limitPos array by reference, so the limit
-					// array is still shared with value.
+					// The copy constructor copies the limit entries too, so nothing is shared with
+					// value.
 					_rotTabCfg = new RotTabCfg( value );
 					_changed = true;
 					}
@@ -117,7 +117,7 @@ namespace AppConfig
 		public AppCfg ()
 			{
 			// def is copied rather than assigned so that editing this instance never alters the
-			// shared static defaults. The limitPos array is still shared with def.
+			// shared static defaults, its limits included.
 			_rotTabCfg = new RotTabCfg( RotTabCfg.def );	// Rotation table defaults.
 			_sensCfg = new SensCfg();						// Sensor defaults.
 			_calCfg = new CalCfg();							// Calibration procedure defaults.
@@ -131,7 +131,7 @@ namespace AppConfig
 		public AppCfg ( AppCfg pattern )
 			{
 			// Each sub-module is rebuilt through its copy constructor. The same sharing of
-			// limitPos and of SensProtocol elements applies here as in the setters.
+			// SensProtocol elements applies here as in the setters.
 			_rotTabCfg = new RotTabCfg( pattern.rotTabCfg );
 			_sensCfg = new SensCfg( pattern.sensCfg );
 			_calCfg = new CalCfg( pattern.calCfg );
@@ -200,8 +200,8 @@ namespace AppConfig
 					}
 			if ( recognition )
 				{
-				// The core name is the text before the last place where the digits of num occur.
-				coreName = name.Substring( 0, name.LastIndexOf( num.ToString() ) );
+				// The core name is the text before the final run of digits.
+				coreName = name.TrimEnd( "0123456789".ToCharArray() );
 				}
 			else
 				{
@@ -252,6 +252,8 @@ namespace AppConfig
 			_calCfg = appCfgData.calCfg;
 			_sensCfg = appCfgData.sensCfg;
 			_filePath = path;
+			// The configuration now matches the file, so there are no unsaved changes.
+			_changed = false;
 			}
 		/// <summary>
 		/// Serialize the instance of this class, following sub-components,
@@ -287,6 +289,13 @@ namespace AppConfig
 				// Only IOException during writing is wrapped. The original exception is kept as
 				// the inner exception.
 				throw new AccessViolationException( "File " + path + " could not be written.", e );
+				}
+			catch ( System.InvalidOperationException )
+				{
+				// XmlSerializer wraps its own errors in InvalidOperationException. The file is
+				// closed and the exception passed on as it is.
+				streamWriter.Close();
+				throw;
 				}
 			// Set new file path and changed bool.
 			_filePath = path;
@@ -801,8 +810,8 @@ namespace AppConfig
 			this._accel = pattern.maxaccel;
 			this._decel = pattern.maxdecel;
 			this._jerk = pattern.maxjerk;
-			// Only the array reference is copied, so both objects share the same limit entries.
-			this._posLimit = pattern._posLimit;
+			// Each limit entry is copied, so editing a limit of one object leaves the other as it is.
+			this._posLimit = Array.ConvertAll( pattern._posLimit, limit => new RotTabStc( limit ) );
 			}
 		/// <summary>
 		/// Static constructor. Initialize all Rotation Table configuration class members.

@@ -17,6 +17,16 @@ namespace ImuCal.Tests
                 speedIA = speedIA, speedOA = speedOA, time = time, note = "n" + row };
         }
 
+        // A ConfigFrame owned by main, shown at one tab, as MainFrame's menus show it.
+        private static ConfigFrame Open(MainFrame main, string tab)
+        {
+            ConfigFrame config = new ConfigFrame();
+            config.startUpTab = tab;
+            config.Owner = main;
+            config.Show();
+            return config;
+        }
+
         [Fact]
         public void ASavedSessionOpensWithEqualSections()
         {
@@ -87,10 +97,12 @@ namespace ImuCal.Tests
             cal.procedure.Add(Step(CalCmd.ROTATE, 1, speedIA: 5, time: 1));
             cal.procedure.Add(Step(CalCmd.STATIC, 3, time: 1));
             cal.procedure.Add(Step(CalCmd.ROTATE, -5, speedIA: 5, time: 1));
+            cal.procedure.Add(new CalStep());       // a new step: HOME, row 0 until the grid fixes it
+            cal.procedure.Add(Step(CalCmd.WAIT, 2, time: 1));
             Assert.True(cal.ProcStepNumIsOk(0));
             Assert.True(cal.ProcStepNumIsOk(1));
             Assert.True(cal.ProcStepNumIsOk(2));
-            Assert.False(cal.ProcStepNumIsOk(3));   // no row 2 before it
+            Assert.False(cal.ProcStepNumIsOk(3));   // no row 2 of a ROTATE or STATIC step before it
             Assert.False(cal.ProcStepNumIsOk(4));   // negative
             cal.procedure.Add(Step(CalCmd.STATIC, 1, time: 1));
             Assert.False(cal.ProcStepNumIsOk(2));   // row 1 twice
@@ -140,16 +152,30 @@ namespace ImuCal.Tests
                 main.Show();
                 Assert.False(main.generalAppCfg.changed);
                 Assert.DoesNotContain("*", main.Text);
-                ConfigFrame config = new ConfigFrame();
-                config.startUpTab = "TPsensAndLog";
-                config.Owner = main;
-                config.Show();
+                ConfigFrame config = Open(main, "TPsensAndLog");
                 ((TextBox)config.Controls.Find("TBdataID", true)[0]).Text = "IMU7";
                 config.Close();
 
                 Assert.Equal("IMU7", main.generalAppCfg.sensCfg.moduleID);
                 Assert.True(main.generalAppCfg.changed);
                 Assert.EndsWith("*", main.Text);
+            }
+        }
+
+        [Fact]
+        public void RotaryTableTabHandsALimitEditBackAndLeavesTheDefaultsAlone()
+        {
+            using (MainFrame main = new MainFrame())
+            {
+                main.Show();
+                ConfigFrame config = Open(main, "TProtTable");
+                ((TextBox)config.Controls.Find("TBmaxPIA", true)[0]).Text = "170";
+                config.Close();
+
+                Assert.Equal(170, main.generalAppCfg.rotTabCfg.limitPos[1].IA);
+                Assert.True(main.generalAppCfg.changed);
+                Assert.Equal(180, RotTabCfg.def.limitPos[1].IA);
+                Assert.Equal(180, new AppCfg().rotTabCfg.limitPos[1].IA);
             }
         }
 
@@ -161,10 +187,7 @@ namespace ImuCal.Tests
                 main.Show();
                 main.generalAppCfg.calCfg.procedure.Add(Step(CalCmd.HOME, 5));
                 main.generalAppCfg.calCfg.procedure.Add(Step(CalCmd.STATIC, 0, 45, 45, 0, 0, 2));
-                ConfigFrame config = new ConfigFrame();
-                config.startUpTab = "TPcalProc";
-                config.Owner = main;
-                config.Show();
+                ConfigFrame config = Open(main, "TPcalProc");
                 DataGridView grid = (DataGridView)config.Controls.Find("DGVcalProc", true)[0];
                 Assert.Equal(CalCmd.HOME, grid.Rows[0].Cells[0].Value);
                 Assert.False(grid.Rows[0].Cells[0].ReadOnly);
