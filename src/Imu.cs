@@ -287,7 +287,9 @@ public class Imu
 
                     while (buffer.Length >= msg_length) // parse until data becomes too short to generate another ImuDataType
                     {
-                        parseBinData(ref buffer, 0, ref imTemp);
+                        // Bytes with no whole packet left in them end the parse.
+                        if (!parseBinData(ref buffer, 0, ref imTemp))
+                            break;
                         // Fill skipped message numbers with NaN data
                         if(imTemp.ImMsgNum != msgNum)
                         {
@@ -301,11 +303,14 @@ public class Imu
                         temp[Data.Length + offsetInd + dataToAdd++] = new ImuDataType(imTemp);
                         msgNum++;
                     }
-                    // Bridge slots sit right after the old data and before the new samples.
+                    // A parse that ended early leaves no empty slots behind.
+                    Array.Resize(ref temp, Data.Length + offsetInd + dataToAdd);
+                    // Bridge slots sit right after the old data and before the new samples, and
+                    // number on from End.
                     if (offsetInd > 0)
                         for (i = 0; i < offsetInd; i++)
                         {
-                            fakeData.ImMsgNum++;
+                            fakeData.ImMsgNum = End + i + 1;
                             temp[Data.Length + i] = new ImuDataType(fakeData);
                         }
                     this.Data = temp;
@@ -322,6 +327,8 @@ public class Imu
             }
             catch (Exception ex)
             {
+                // Data was left as it was, so no entries were added.
+                dataToAdd = 0;
                 MessageBox.Show(ex.Message.ToString());
             }
         }

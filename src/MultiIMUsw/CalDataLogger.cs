@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Collections.Generic;
 using AppConfig;
@@ -57,11 +58,12 @@ namespace MultiIMUsw
             this.file = new StreamWriter(this.path);
             foreach (ImuDataType row in data)
             {
-                // Each row is a line, each value prefixed by the separator.
+                // Each row is a line, each value prefixed by the separator and written with a
+                // decimal point whatever the culture.
                 foreach (double col in row.ImValues)
                 {
                     double _col = (double)col;
-                    this.file.Write((sep + " {0:0.0000}"), _col);
+                    this.file.Write(string.Format(CultureInfo.InvariantCulture, (sep + " {0:0.0000}"), _col));
                 }
                 this.file.WriteLine();
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -135,11 +136,11 @@ namespace MultiIMUsw
                     ResetTable(table, currentStep);
                     break;
                 case AppConfig.CalCmd.REMOVE_OFFSET:
-                    RemoveGyroOffset(imu, (int)steps[currentStep].time, currentStep);
+                    RemoveGyroOffset(imu, steps[currentStep].time, currentStep);
                     break;
                 case AppConfig.CalCmd.WAIT:
                     lock (_result) { result = true; }
-                    cntDwnSet((int)steps[currentStep].time);
+                    cntDwnSet(steps[currentStep].time);
                     break;
                 default:
                     // MOVE, STATIC and ROTATE.
@@ -186,6 +187,8 @@ namespace MultiIMUsw
             {
                 if (File.Exists(path))
                 {
+                    // The file's steps replace those of an earlier load.
+                    this.procedure = new CalibrateDataType[0];
                     StreamReader srFile = new StreamReader(path);
                     int i = 0;
                     string line = "";
@@ -195,18 +198,15 @@ namespace MultiIMUsw
                         line = srFile.ReadLine();
                         if (line == null)
                         {
-                            // i holds the index of the last line read, so the step count is i+1;
-                            // an empty file still gives 1, but check stays false because no line
-                            // set it true.
-                            this.CalStepCnt = i + 1;
+                            // The step count is the number of lines read; an empty file gives 0,
+                            // and so check false.
+                            this.CalStepCnt = this.procedure.Length;
                             if (this.CalStepCnt > 0)
                                 check = true;
                             else
                                 check = false;
                             break;
                         }
-                        // Not cleared before loading, so a second call appends to the steps
-                        // already held.
                         i = 0;
                         CalibrateDataType tmp = new CalibrateDataType(line);
                         CalibrateDataType[] newProc = new CalibrateDataType[this.procedure.Length + 1];
@@ -329,14 +329,14 @@ namespace MultiIMUsw
         /// </summary>
         /// <param name="SensorData">Sensor description</param>
         /// <param name="time">time of data recording in seconds</param>
-        public void RemoveGyroOffset(Imu SensorData, int time, int num)
+        public void RemoveGyroOffset(Imu SensorData, float time, int num)
         {
             
             tHandle = new Thread(() => RemoveGyroOff(SensorData, time, num));
             tHandle.Start();
             
         }
-        public bool RemoveGyroOff(Imu SensorData, int time, int num)
+        public bool RemoveGyroOff(Imu SensorData, float time, int num)
         {
             bool _resultVal = false;
             if (!IsCalStep())
@@ -468,7 +468,7 @@ namespace MultiIMUsw
                 }
                 // The averager takes the time in seconds and the step's own result row.
                 SensorData.AverageFromNow(this.steps[num].time, this.steps[num].calFileLineNo);
-                cntDwnSet((int)(this.steps[num].time));
+                cntDwnSet(this.steps[num].time);
                 while (SensorData.IsAvgInProgress()) ;
                 // The table is checked after averaging so a stop during the measurement fails the
                 // step.
@@ -490,12 +490,12 @@ namespace MultiIMUsw
         /// Set count down
         /// </summary>
         /// <param name="time">Time in seconds</param>
-        public void cntDwnSet(int time)
+        public void cntDwnSet(float time)
         {
             lock (_cntDwn)
             {
-                // Stored in 100 ms ticks, e.g. 3 s becomes 30.
-                cntDwn = time * 10;
+                // Stored in 100 ms ticks, e.g. 2.5 s becomes 25.
+                cntDwn = (int)Math.Round(time * 10);
             }
         }
         public void cntDwnReset()
@@ -560,18 +560,19 @@ namespace MultiIMUsw
             : this()
         {
             // A line needs at least seven comma-separated fields; field 6 is the note, so commas
-            // inside a note cut it short. Parsing uses the current culture's number format.
+            // inside a note cut it short. Numbers are read with a decimal point, whatever the
+            // culture, since the comma separates the fields.
             string[] words = fileLine.Split(',');
             if (words.Length > 6)
             {
                 try
                 {
                     calFilePos = Int32.Parse(words[0]);
-                    posIA = Double.Parse(words[1]);
-                    posOA = Double.Parse(words[2]);
-                    velIA = Double.Parse(words[3]);
-                    velOA = Double.Parse(words[4]);
-                    time = Double.Parse(words[5]);
+                    posIA = Double.Parse(words[1], CultureInfo.InvariantCulture);
+                    posOA = Double.Parse(words[2], CultureInfo.InvariantCulture);
+                    velIA = Double.Parse(words[3], CultureInfo.InvariantCulture);
+                    velOA = Double.Parse(words[4], CultureInfo.InvariantCulture);
+                    time = Double.Parse(words[5], CultureInfo.InvariantCulture);
                     note = words[6];
                     isOK = true;
                 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Collections.Generic;
 using AppConfig;
@@ -38,14 +39,14 @@ namespace MultiIMUsw
             msg_length = length_of_id + LENGTH_OF_PREFIX + LENGTH_OF_PACKET_NUMBER + LENGTH_OF_DOUBLE * cfg.axisCnt;
             paths = new List<dataNode>();
 
-            // Builds one node per distinct non-empty LogFilePath, listing the axis indexes that
-            // write to it.
+            // Builds one node per distinct LogFilePath that is neither null nor empty, listing the
+            // axis indexes that write to it.
             for (int i = 0; i < cfg.axisCnt; i++)
             {
                 if (paths.Count > 0){
                     for (int j = 0; j < paths.Count; j++)
                     {
-                        if (cfg.spec[i].LogFilePath != "")
+                        if (!String.IsNullOrEmpty(cfg.spec[i].LogFilePath))
                         {
                             if (cfg.spec[i].LogFilePath == paths[j].path)
                             {
@@ -69,9 +70,9 @@ namespace MultiIMUsw
                         }
                     }
                 }
-                else
+                else if (!String.IsNullOrEmpty(cfg.spec[i].LogFilePath))
                 {
-                    // The first axis always creates a node, even when its path is empty.
+                    // The first axis with a log file path creates the first node.
                     dataNode tmp = new dataNode()
                     {
                         index = new List<int> { i },
@@ -107,7 +108,8 @@ namespace MultiIMUsw
                 catch (Exception)
                 {
                     // Any failure, including on a later file, leaves IsOpen false; writers already
-                    // created stay open.
+                    // created are closed again.
+                    Close();
                     IsOpen = false;
                 }
             }
@@ -134,7 +136,7 @@ namespace MultiIMUsw
 
         /// <summary>
         /// Each sample gets one line per file: the message number, then the values of the file's
-        /// own axes.
+        /// own axes, with a decimal point whatever the culture, since the comma separates them.
         /// </summary>
         public bool WriteRaw(ref ImuDataType[] data)
         {
@@ -146,9 +148,9 @@ namespace MultiIMUsw
                     {
                         if (j == 0)
                         {
-                            file[k].Write("{0:0.0000}", data[i].ImMsgNum);
+                            file[k].Write(String.Format(CultureInfo.InvariantCulture, "{0:0.0000}", data[i].ImMsgNum));
                         }
-                        file[k].Write((sep + " {0:0.0000}"), data[i].ImValues[paths[k].index[j]]);
+                        file[k].Write(String.Format(CultureInfo.InvariantCulture, (sep + " {0:0.0000}"), data[i].ImValues[paths[k].index[j]]));
                         if (j == paths[k].index.Count - 1)
                             file[k].WriteLine();
                     }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO.Ports;
 using System.Timers;
 using System.Threading;
@@ -45,6 +46,7 @@ namespace MultiIMUsw
         private enum command { STATUS = 0, STOP = 1, CMD = 2 };
         private static readonly object _saveCmd = new object();
         private static readonly object _reply = new object();
+        private readonly object _poll = new object();
 
 
         //Construction
@@ -99,13 +101,29 @@ namespace MultiIMUsw
 
         private void refresh_Tick(object sender, EventArgs e)
         {
-            if (sendRefreshREQ())
+            // A tick that comes while the one before still waits for its reply is skipped, so one
+            // request at a time is on the line.
+            if (!Monitor.TryEnter(_poll))
+                return;
+            try
             {
-                isAlive = true;
+                if (sendRefreshREQ())
+                {
+                    isAlive = true;
+                }
+                else
+                {
+                    isAlive = false;
+                }
             }
-            else
+            catch
             {
+                // A reply that does not parse counts as no reply.
                 isAlive = false;
+            }
+            finally
+            {
+                Monitor.Exit(_poll);
             }
         }
 
@@ -123,6 +141,9 @@ namespace MultiIMUsw
                     sp.BaudRate = 921600;
                     sp.DataBits = 8;
                     sp.Handshake = Handshake.RequestToSend;
+                    // Each handler is taken off before it is added, so connecting again adds none
+                    // twice.
+                    sp.DataReceived -= new SerialDataReceivedEventHandler(sp_DataReceived);
                     sp.DataReceived += new SerialDataReceivedEventHandler(sp_DataReceived);
                     try
                     {
@@ -139,9 +160,11 @@ namespace MultiIMUsw
 
                     isMoving = false;
 
+                    refreshTMR.Elapsed -= new ElapsedEventHandler(refresh_Tick);
                     refreshTMR.Elapsed += new ElapsedEventHandler(refresh_Tick);
                     refreshTMR.Interval = 200;
 
+                    timeoutTMR.Elapsed -= new ElapsedEventHandler(timeoutTMR_Tick);
                     timeoutTMR.Elapsed += new ElapsedEventHandler(timeoutTMR_Tick);
                     timeoutTMR.Interval = 1;
                     timeoutTMR.Enabled = false;
@@ -250,8 +273,8 @@ namespace MultiIMUsw
             {
                 cmd = command.CMD;
                 // Sets the speed before the absolute position. Only the magnitude of v is sent.
-                // Values are formatted with the current culture.
-                cmdStr = RotTableData.axisCtrl[axis] + "VA" + Math.Abs(v).ToString() + ";" + RotTableData.axisCtrl[axis] + "PA" + pos.ToString() + ";TE";
+                // Values are formatted with a decimal point, whatever the culture.
+                cmdStr = RotTableData.axisCtrl[axis] + "VA" + Math.Abs(v).ToString(CultureInfo.InvariantCulture) + ";" + RotTableData.axisCtrl[axis] + "PA" + pos.ToString(CultureInfo.InvariantCulture) + ";TE";
             }
             isMoving = true;
             isStop = false;
@@ -392,8 +415,10 @@ namespace MultiIMUsw
         {
             if (timeoutCnt >= timeoutLimit)
             {
-                resetReplyTimeout();
+                // The flag is set before the timer stops, so waitForReply never sees the stop
+                // without it.
                 isTimeout = true;
+                resetReplyTimeout();
             }
             else
             {
@@ -460,10 +485,10 @@ namespace MultiIMUsw
                                 table.actStat = char.Parse(sps[sps.GetLength(0) - 2]);
                                 // Speeds are stored as magnitudes, so GetSpeed never returns a
                                 // negative value.
-                                table.actVel[RotTableData.IA] = Math.Abs(double.Parse(sps[0]));
-                                table.actPos[RotTableData.IA] = double.Parse(sps[1]); ;
-                                table.actVel[RotTableData.OA] = Math.Abs(double.Parse(sps[2]));
-                                table.actPos[RotTableData.OA] = double.Parse(sps[3]);
+                                table.actVel[RotTableData.IA] = Math.Abs(double.Parse(sps[0], CultureInfo.InvariantCulture));
+                                table.actPos[RotTableData.IA] = double.Parse(sps[1], CultureInfo.InvariantCulture); ;
+                                table.actVel[RotTableData.OA] = Math.Abs(double.Parse(sps[2], CultureInfo.InvariantCulture));
+                                table.actPos[RotTableData.OA] = double.Parse(sps[3], CultureInfo.InvariantCulture);
                             }
                             ret = true;
                         }

@@ -115,6 +115,38 @@ namespace ImuCal.Tests
         }
 
         [Fact]
+        public void TheCalibrationDataKeepsADecimalPointUnderACommaCulture()
+        {
+            AppCfg cfg = Procedure(ImuTests.TempDir(), Step(CalCmd.STATIC, 0, time: 1), Step(CalCmd.ROTATE, 1, speedIA: 10, time: 1));
+            CalDataLogger logger = new CalDataLogger(cfg);
+            ImuDataType average = new ImuDataType(new[] { 0.5, 1.5, 2.5, 3.5, 4.5, 5.5 }, 0);
+            using (new CommaCulture())
+                Assert.True(logger.WriteRaw(ref average, 1));
+            Assert.Equal(new[] { ", 0.0000, 0.0000, 0.0000, 0.0000, 0.0000, 0.0000", ", 0.5000, 1.5000, 2.5000, 3.5000, 4.5000, 5.5000" },
+                File.ReadAllLines(cfg.calCfg.logPath));
+        }
+
+        [Fact]
+        public void LoadProcedureReadsEachFileAfreshAndRefusesAnEmptyOne()
+        {
+            string dir = ImuTests.TempDir();
+            File.WriteAllText(dir + "calProc.csv", "0,10,20,0,0,1.5,first\n1,0,0,10,0,2,second\n");
+            File.WriteAllText(dir + "empty.csv", "");
+            Calibrate calibrate = new Calibrate(ImuTests.SixAxes(dir));
+            using (new CommaCulture())
+            {
+                Assert.True(calibrate.LoadProcedure(dir + "calProc.csv"));
+                Assert.True(calibrate.LoadProcedure(dir + "calProc.csv"));
+            }
+            Assert.Equal(2, calibrate.CalStepCnt);
+            Assert.Equal(new[] { "first", "second" }, calibrate.procedure.Select(step => step.note));
+            Assert.Equal(1.5, calibrate.procedure[0].time);
+            Assert.False(calibrate.LoadProcedure(dir + "empty.csv"));
+            Assert.Equal(0, calibrate.CalStepCnt);
+            calibrate.Stop();
+        }
+
+        [Fact]
         public void TheTablesHardStopDuringAStepEndsTheRun()
         {
             string dir = ImuTests.TempDir();

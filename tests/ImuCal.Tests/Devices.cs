@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.IO.Ports;
 using System.Reflection;
@@ -100,6 +101,27 @@ namespace ImuCal.Tests
         {
             running = false;
             thread.Join();
+        }
+    }
+
+    /// <summary>
+    /// A culture whose decimal separator is a comma, for the caller's thread and every thread that
+    /// has not set its own (the timers' threads), until disposed.
+    /// </summary>
+    sealed class CommaCulture : IDisposable
+    {
+        private readonly CultureInfo before = Thread.CurrentThread.CurrentCulture;
+
+        public CommaCulture()
+        {
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+            Thread.CurrentThread.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture;
+        }
+
+        public void Dispose()
+        {
+            CultureInfo.DefaultThreadCurrentCulture = null;
+            Thread.CurrentThread.CurrentCulture = before;
         }
     }
 

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using AppConfig;
+using MultiIMUsw;
 using Xunit;
 
 namespace ImuCal.Tests
@@ -78,6 +79,24 @@ namespace ImuCal.Tests
                 }
                 Assert.True(skipped);
             }
+        }
+
+        [Fact]
+        public void LeavesOutAnAxisWithNoLogFileAndWritesADecimalPointUnderACommaCulture()
+        {
+            string root = TempDir();
+            AppCfg cfg = SixAxes(root);
+            cfg.sensCfg.spec[0].LogFilePath = null;
+            DataLogger logger = new DataLogger(cfg.sensCfg);
+            using (new CommaCulture())
+            {
+                Assert.True(logger.Open());
+                ImuDataType[] data = { new ImuDataType(new[] { 0.5, 1.5, 2.5, 3.5, 4.5, 5.5 }, 7) };
+                logger.WriteRaw(ref data);
+                Assert.True(logger.Close());
+            }
+            Assert.Equal(new[] { "7.0000, 2.5000, 4.5000" }, File.ReadAllLines(root + "even.csv"));
+            Assert.Equal(new[] { "7.0000, 1.5000, 3.5000, 5.5000" }, File.ReadAllLines(root + "odd.csv"));
         }
 
         [Fact]

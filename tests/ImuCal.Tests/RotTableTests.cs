@@ -48,6 +48,25 @@ namespace ImuCal.Tests
         }
 
         [Fact]
+        public void MovesToAFractionalPositionUnderACommaCulture()
+        {
+            using (StandIn controller = new StandIn("TableStandIn.exe", ""))
+            using (new CommaCulture())
+            {
+                RotTable table = new RotTable(new AppCfg());
+                using (new DataReceivedPump(table))
+                {
+                    Assert.True(table.Connect(controller.Port));
+                    table.Move(30, 12.5, RotTableData.IA);
+                    Assert.True(Wait.Until(() => table.GetSpeed(RotTableData.IA) == 30, 5));
+                    Assert.True(Wait.Until(() => !table.IsMoving(), 5));
+                    Assert.Equal(12.5, table.GetPossition(RotTableData.IA), 3);
+                    Assert.True(table.Disconnect());
+                }
+            }
+        }
+
+        [Fact]
         public void TakesItsAxisLimitsFromTheConfiguration()
         {
             AppCfg cfg = new AppCfg();
