@@ -144,7 +144,7 @@ namespace ImuCalMainApp
             // DLrootBrowserDialog
             // 
             this.DLrootBrowserDialog.Description = "Browse to datalogging root directory.";
-            this.DLrootBrowserDialog.RootFolder = System.Environment.SpecialFolder.DesktopDirectory;
+            this.DLrootBrowserDialog.RootFolder = System.Environment.SpecialFolder.Desktop;
             // 
             // saveCalDataFileDialog
             // 

@@ -780,12 +780,12 @@ namespace ImuCalMainApp
                     datagrid.Rows[i].Cells[2].Style.ForeColor = System.Drawing.Color.Black;
 
                 }
-                // Rows with no sensor name or no axis name get a red cell.
+                // Rows with no sensor name or no axis name get a red cell; a duplicate stays red.
                 if(data[i].SensorName == null)
                 {
                     datagrid.Rows[i].Cells[0].Style.BackColor = System.Drawing.Color.Red;
                 }
-                else
+                else if (_configAppCfg.sensCfg.AxisExists(data[i]) <= 1)
                 {
                     datagrid.Rows[i].Cells[0].Style.BackColor = System.Drawing.Color.White;
                 }
@@ -793,7 +793,7 @@ namespace ImuCalMainApp
                 {
                     datagrid.Rows[i].Cells[1].Style.BackColor = System.Drawing.Color.Red;
                 }
-                else
+                else if (_configAppCfg.sensCfg.AxisExists(data[i]) <= 1)
                 {
                     datagrid.Rows[i].Cells[1].Style.BackColor = System.Drawing.Color.White;
                 }
@@ -830,7 +830,9 @@ namespace ImuCalMainApp
 
 
             // The cell indices used in checkAll depend on this order: 0 is the sensor name, 1 the
-            // axis name, 2 the axis type, then Show and the log file path.
+            // axis name, 2 the axis type, then Show and the log file path. The columns of an
+            // earlier binding go first, so each rebind leaves one set.
+            DGVsensAndLog.Columns.Clear();
             DGVsensAndLog.Columns.AddRange(new DataGridViewColumn[] {c1,c2,c4,c3,c5});            
         }
 
@@ -854,8 +856,8 @@ namespace ImuCalMainApp
             // clear system clipboard.
             Clipboard.Clear();
 
-            // Go throug entire selection and store this in buffer.
-            foreach (DataGridViewRow item in DGVsensAndLog.SelectedRows)
+            // Go throug entire selection and store this in buffer, in row order.
+            foreach (DataGridViewRow item in DGVsensAndLog.Rows)
             {
                 // Only rows still selected are taken. The list holds the same objects the grid
                 // edits.
@@ -881,12 +883,12 @@ namespace ImuCalMainApp
                 // The clipboard is cleared, so each copy can be pasted only once.
                 Clipboard.Clear();  // Only Paste once                
                 // Insert on desired position
+                int at = row;
                 foreach (AppConfig.SensProtocol item in ListToSave)
                 {
-                    // Every item is inserted at the same index, so the pasted block comes out in
-                    // reverse order. For example, copying A,B and pasting at row 2 gives B at 2
-                    // and A at 3.
-                    _configAppCfg.sensCfg.spec.Insert(row, item);
+                    // Each item goes after the one before it, so the pasted block keeps its order.
+                    // For example, copying A,B and pasting at row 2 gives A at 2 and B at 3.
+                    _configAppCfg.sensCfg.spec.Insert(at++, item);
                 }
             }
 
@@ -903,10 +905,12 @@ namespace ImuCalMainApp
         private void ContextMenuRemoveClick(Object sender, EventArgs e)
         {          
             // deleted all selected
-            foreach (DataGridViewRow item in DGVsensAndLog.SelectedRows)
+            for (int i = _configAppCfg.sensCfg.spec.Count - 1; i >= 0; i--)
             {
-                // Each selected row's index is used to remove the matching list entry.
-                _configAppCfg.sensCfg.spec.RemoveAt(item.Index);
+                // Each selected row's index is used to remove the matching list entry, from the
+                // last up, so the entries not yet removed keep their indices.
+                if (DGVsensAndLog.Rows[i].Selected)
+                    _configAppCfg.sensCfg.spec.RemoveAt(i);
             }
 
             // refresh datagrid.
@@ -1007,9 +1011,8 @@ namespace ImuCalMainApp
             {
                 _configAppCfg.sensCfg.dataRate = val;
 
-                // check if within range
-                if (AppConfig.AppCfg.overLimit(AppConfig.RotTabCfg.min.limitPos[0].OA,
-                                                   _configAppCfg.rotTabCfg.limitPos[1].OA - 90, val))
+                // check if within range: a rate must be positive, as SensCfg.isValid wants it.
+                if (val <= 0)
                 {
                     flag = false;
                 }
@@ -1192,7 +1195,9 @@ namespace ImuCalMainApp
         // On editting a cell - check data input.
         void DGVcalProc_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
-            // Columns 0 and 8 skip the numeric key filter. Every other column gets it.
+            // Columns 0 and 8 skip the numeric key filter. Every other column gets it. The grid
+            // reuses its editing control, so the filter is taken off first and is never added twice.
+            (e.Control).KeyPress -= new KeyPressEventHandler(DGVcalProc_KeyPress);
             if(DGVcalProc.CurrentCell.ColumnIndex != 0 && DGVcalProc.CurrentCell.ColumnIndex != 8)
             {
                 (e.Control).KeyPress += new KeyPressEventHandler(DGVcalProc_KeyPress);
@@ -1506,7 +1511,9 @@ namespace ImuCalMainApp
 
 
             // The resulting column order is the one checkRow reads: 0 command, 1 and 2 positions,
-            // 3 and 4 speeds, 5 pos and 6 sp (both hidden), 7 time, 8 note and 9 row number.
+            // 3 and 4 speeds, 5 pos and 6 sp (both hidden), 7 time, 8 note and 9 row number. The
+            // columns of an earlier binding go first, so each rebind leaves one set.
+            DGVcalProc.Columns.Clear();
             DGVcalProc.Columns.AddRange(new DataGridViewColumn[] { c2, c3, c4, c5, c6, c10, c11, c7, c8, c9});
         }
 
@@ -1530,8 +1537,8 @@ namespace ImuCalMainApp
             // clear system clipboard.
             Clipboard.Clear();
 
-            // Go throug entire selection and store this in buffer.
-            foreach (DataGridViewRow item in DGVcalProc.SelectedRows)
+            // Go throug entire selection and store this in buffer, in row order.
+            foreach (DataGridViewRow item in DGVcalProc.Rows)
             {
                 if (item.Selected)
                 {
@@ -1555,11 +1562,11 @@ namespace ImuCalMainApp
                 // The clipboard is cleared, so each copy can be pasted only once.
                 Clipboard.Clear();  // Only Paste once                
                 // Insert on desired position
+                int at = row;
                 foreach (AppConfig.CalStep item in ListToSave)
                 {
-                    // Inserting at one fixed index reverses the pasted block, just as in the
-                    // sensor grid.
-                    _configAppCfg.calCfg.procedure.Insert(row, item);
+                    // The pasted block keeps its order, just as in the sensor grid.
+                    _configAppCfg.calCfg.procedure.Insert(at++, item);
                 }
             }
 
@@ -1575,10 +1582,12 @@ namespace ImuCalMainApp
 
         private void cContextMenuRemoveClick(Object sender, EventArgs e)
         {
-            // deleted all selected
-            foreach (DataGridViewRow item in DGVcalProc.SelectedRows)
+            // deleted all selected, from the last up, so the steps not yet removed keep their
+            // indices.
+            for (int i = _configAppCfg.calCfg.procedure.Count - 1; i >= 0; i--)
             {
-                _configAppCfg.calCfg.procedure.RemoveAt(item.Index);
+                if (DGVcalProc.Rows[i].Selected)
+                    _configAppCfg.calCfg.procedure.RemoveAt(i);
             }
 
             // refresh datagrid.

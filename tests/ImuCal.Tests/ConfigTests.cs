@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using AppConfig;
 using ImuCalMainApp;
@@ -25,6 +26,16 @@ namespace ImuCal.Tests
             config.Owner = main;
             config.Show();
             return config;
+        }
+
+        // Selects rows of the grid and clicks Remove on its row-header menu.
+        private static void Remove(ConfigFrame config, DataGridView grid, params int[] rows)
+        {
+            grid.ClearSelection();
+            foreach (int row in rows)
+                grid.Rows[row].Selected = true;
+            object menu = typeof(ConfigFrame).GetField("DatagridMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(config);
+            ((ContextMenu)menu).MenuItems[3].PerformClick();
         }
 
         [Fact]
@@ -154,6 +165,9 @@ namespace ImuCal.Tests
                 Assert.DoesNotContain("*", main.Text);
                 ConfigFrame config = Open(main, "TPsensAndLog");
                 ((TextBox)config.Controls.Find("TBdataID", true)[0]).Text = "IMU7";
+                TextBox rate = (TextBox)config.Controls.Find("TBdataRate", true)[0];
+                rate.Text = "100";
+                Assert.Equal(System.Drawing.Color.White, rate.BackColor);
                 config.Close();
 
                 Assert.Equal("IMU7", main.generalAppCfg.sensCfg.moduleID);
@@ -176,6 +190,37 @@ namespace ImuCal.Tests
                 Assert.True(main.generalAppCfg.changed);
                 Assert.Equal(180, RotTabCfg.def.limitPos[1].IA);
                 Assert.Equal(180, new AppCfg().rotTabCfg.limitPos[1].IA);
+            }
+        }
+
+        [Fact]
+        public void GridsRemoveTheSelectedRowsAndKeepOneSetOfColumnsOnEachRebind()
+        {
+            using (MainFrame main = new MainFrame())
+            {
+                main.Show();
+                main.generalAppCfg = ImuTests.SixAxes(ImuTests.TempDir());
+                for (int k = 0; k < 4; k++)
+                    main.generalAppCfg.calCfg.procedure.Add(Step(CalCmd.STATIC, k, time: 1));
+                ConfigFrame config = Open(main, "TPsensAndLog");
+                DataGridView sensors = (DataGridView)config.Controls.Find("DGVsensAndLog", true)[0];
+                // Selected from the bottom up, the grid lists the rows top down.
+                Remove(config, sensors, 2, 1);
+                Assert.Equal(5, sensors.Columns.Count);
+                config.Close();
+                Assert.Equal(new[] { "s0", "s3", "s4", "s5" }, main.generalAppCfg.sensCfg.spec.ConvertAll(axis => axis.SensorName));
+
+                config = Open(main, "TPcalProc");
+                TabControl tabs = (TabControl)config.Controls.Find("TCconfig", true)[0];
+                tabs.SelectTab("TPsensAndLog");
+                sensors = (DataGridView)config.Controls.Find("DGVsensAndLog", true)[0];
+                Assert.Equal(5, sensors.Columns.Count);
+                tabs.SelectTab("TPcalProc");
+                DataGridView steps = (DataGridView)config.Controls.Find("DGVcalProc", true)[0];
+                Remove(config, steps, 2, 0);
+                Assert.Equal(10, steps.Columns.Count);
+                config.Close();
+                Assert.Equal(new[] { 1, 3 }, main.generalAppCfg.calCfg.procedure.ConvertAll(step => step.calFileLineNo));
             }
         }
 
