@@ -767,7 +767,8 @@ namespace ImuCalMainApp
             // AxisExists marks the row as a duplicate.
             for(int i = 0; i < data.Count; i++)
             {
-                if (_configAppCfg.sensCfg.AxisExists(data[i]) > 1)
+                bool duplicate = _configAppCfg.sensCfg.AxisExists(data[i]) > 1;
+                if (duplicate)
                 {                   
                     datagrid.Rows[i].Cells[0].Style.BackColor = System.Drawing.Color.Red;
                     datagrid.Rows[i].Cells[1].Style.BackColor = System.Drawing.Color.Red;
@@ -785,7 +786,7 @@ namespace ImuCalMainApp
                 {
                     datagrid.Rows[i].Cells[0].Style.BackColor = System.Drawing.Color.Red;
                 }
-                else if (_configAppCfg.sensCfg.AxisExists(data[i]) <= 1)
+                else if (!duplicate)
                 {
                     datagrid.Rows[i].Cells[0].Style.BackColor = System.Drawing.Color.White;
                 }
@@ -793,7 +794,7 @@ namespace ImuCalMainApp
                 {
                     datagrid.Rows[i].Cells[1].Style.BackColor = System.Drawing.Color.Red;
                 }
-                else if (_configAppCfg.sensCfg.AxisExists(data[i]) <= 1)
+                else if (!duplicate)
                 {
                     datagrid.Rows[i].Cells[1].Style.BackColor = System.Drawing.Color.White;
                 }
