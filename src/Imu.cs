@@ -76,7 +76,7 @@ public class Imu
         offset = new ImuDataType(axisCnt);
         // 8 prefix bytes + id + 4-byte message number + 4 bytes per axis; e.g. a 3-character id
         // with 6 axes gives 8+3+4+24 = 39.
-        msg_length = length_of_id + 1 * 8 + 4 + 4 * cfg.sensCfg.axisCnt;
+        msg_length = length_of_id + LENGTH_OF_PREFIX + LENGTH_OF_PACKET_NUMBER + LENGTH_OF_DOUBLE * cfg.sensCfg.axisCnt;
         datarate = cfg.sensCfg.dataRate;
     }
 
@@ -87,21 +87,19 @@ public class Imu
     /// </summary>
     private void refresh_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
     {
-        int cnt = 0;
         // Tick counter; samples go to the data file only once it exceeds 4, i.e. from the fifth
         // tick, about 1 s in.
         write++;
 
-        cnt = Refresh();
+        int cnt = Refresh();
         if (cnt > 0)
         {
             // fault counts consecutive empty ticks only, so any tick with samples resets it.
             fault = 0;
-            int realcnt = cnt;
 
             for (int i = 0; i < cnt; i++)
             {
-                if ((avgcnt > 0))
+                if (avgcnt > 0)
                 {
                     // copy data
                     // The new samples are the last cnt entries of Data.
@@ -149,15 +147,12 @@ public class Imu
     }
     public void Dispose()
     {
-        if (this != null)
-        {
-            if (sp != null)
-                sp.Dispose();
-            if (this.refresh != null)
-                this.refresh.Dispose();
-            if (this.data != null)
-                this.data.Dispose();
-        }
+        if (sp != null)
+            sp.Dispose();
+        if (this.refresh != null)
+            this.refresh.Dispose();
+        if (this.data != null)
+            this.data.Dispose();
     }
     public ImuDataType getLast
     {
@@ -180,7 +175,7 @@ public class Imu
                 {
                     sp.Open();
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     return false; // something went wrong in connection
                 }
@@ -212,7 +207,7 @@ public class Imu
 
             return true;
         }
-        catch (Exception ex)
+        catch (Exception)
         {
             this.Disconnect();
             return false;
@@ -244,7 +239,7 @@ public class Imu
         double msgNum = 0;
         int offsetInd = 0;
         double extraStart = 0, extraEnd = 0;
-        int extraD = 0;
+        int extraCnt = 0;
         
         if (sp.IsOpen)
         {
@@ -261,8 +256,8 @@ public class Imu
                     buffer[i] = this.dataLeft[i];
                 }
                 // extraStart and extraEnd are the first and last message numbers in the buffer;
-                // extraD spans them inclusive.
-                if (this.getDataSpan(ref buffer, ref extraStart, ref extraEnd, ref extraD))
+                // extraCnt spans them inclusive.
+                if (this.getDataSpan(ref buffer, ref extraStart, ref extraEnd, ref extraCnt))
                 {
                     // A packet of this module was found, so the module answers.
                     Id = id;
@@ -273,7 +268,7 @@ public class Imu
                     }
                     else
                         offsetInd = (int)(extraStart - End - 1);
-                    ImuDataType[] temp = new ImuDataType[extraD + Data.Length + offsetInd];
+                    ImuDataType[] temp = new ImuDataType[extraCnt + Data.Length + offsetInd];
                     ImuDataType imTemp = new ImuDataType(axisCnt);
                     // Shared template for NaN fills; its message number is overwritten for each
                     // fill.
@@ -329,7 +324,7 @@ public class Imu
             {
                 // Data was left as it was, so no entries were added.
                 dataToAdd = 0;
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
         return dataToAdd;
@@ -439,7 +434,7 @@ public class Imu
             {
                 // The message number is a 4-byte float in machine byte order, right after prefix
                 // and id.
-                first = BitConverter.ToSingle(data, index + 8 + length_of_id );
+                first = BitConverter.ToSingle(data, index + LENGTH_OF_PREFIX + length_of_id);
                 last = first;
                 cnt++;
                 result = true;
@@ -449,7 +444,7 @@ public class Imu
                     // without rescanning the whole buffer.
                     if (this.searchMsgStart(ref data, data.Length - (msg_length*2 - 1), ref index))
                     {
-                        last = BitConverter.ToSingle(data, index + 8 + length_of_id); // if one msgNum then recorded twice for last and first.
+                        last = BitConverter.ToSingle(data, index + LENGTH_OF_PREFIX + length_of_id); // if one msgNum then recorded twice for last and first.
                         cnt = (int)(last - first + 1);
                     }
                 }
@@ -472,7 +467,7 @@ public class Imu
                 i++;
             else
                 i = 0;
-            if (i == 8)
+            if (i == LENGTH_OF_PREFIX)
             {
                 // The whole id must lie inside data before it is compared.
                 if (j + length_of_id < data.Length)
@@ -491,7 +486,7 @@ public class Imu
         }
         if (result)
         {
-            msgStartIndex = j - 8;
+            msgStartIndex = j - LENGTH_OF_PREFIX;
         }
         return result;
     }
@@ -501,22 +496,22 @@ public class Imu
     /// </summary>
     private bool parseBinData(ref byte[] data, int startIndex, ref ImuDataType imuData)
     {
-        int i = 0, j = 0;
+        int i = 0;
         bool result = false;
         result = searchMsgStart(ref data, startIndex, ref i);
-        i += 8;
+        i += LENGTH_OF_PREFIX;
         if (result)
         {
-            if (data.Length - i >= msg_length - 8)
+            if (data.Length - i >= msg_length - LENGTH_OF_PREFIX)
             {
 
                 i += length_of_id;
                 imuData.ImMsgNum = BitConverter.ToSingle(data, i);
-                i += 4;
+                i += LENGTH_OF_PACKET_NUMBER;
                 for (int k = 0; k < axisCnt; k++) // one value per axis
                 {
-                    imuData.ImValues[j + k] = BitConverter.ToSingle(data, i) - this.offset.ImValues[k];
-                    i += 4;
+                    imuData.ImValues[k] = BitConverter.ToSingle(data, i) - this.offset.ImValues[k];
+                    i += LENGTH_OF_DOUBLE;
                 }
 
                 if (i < data.Length)
@@ -527,26 +522,25 @@ public class Imu
                 }
                 else
                 {
-                    byte[] tmp = new byte[0];
-                    data = tmp;
+                    data = new byte[0];
                 }
                 return true;
             }
             else
             {
                 // Incomplete packet: kept from its prefix on so the next read can complete it.
-                byte[] tmp2 = new byte[data.Length - i + 8];
-                Array.Copy(data, i - 8, tmp2, 0, data.Length - i + 8);
-                data = tmp2;
+                byte[] partial = new byte[data.Length - i + LENGTH_OF_PREFIX];
+                Array.Copy(data, i - LENGTH_OF_PREFIX, partial, 0, data.Length - i + LENGTH_OF_PREFIX);
+                data = partial;
             }
         }
         else
         {
             // No header found: only the last 8 bytes are kept, since a prefix may be split across
             // reads.
-            byte[] tmp3 = new byte[8];
-            Array.Copy(data, data.Length - 8, tmp3, 0, 8);
-            data = tmp3;
+            byte[] tail = new byte[LENGTH_OF_PREFIX];
+            Array.Copy(data, data.Length - LENGTH_OF_PREFIX, tail, 0, LENGTH_OF_PREFIX);
+            data = tail;
         }
         return false;
     }
