@@ -62,8 +62,7 @@ namespace MultiIMUsw
                 // decimal point whatever the culture.
                 foreach (double col in row.ImValues)
                 {
-                    double _col = (double)col;
-                    this.file.Write(string.Format(CultureInfo.InvariantCulture, (sep + " {0:0.0000}"), _col));
+                    this.file.Write(string.Format(CultureInfo.InvariantCulture, sep + " {0:0.0000}", col));
                 }
                 this.file.WriteLine();
             }
@@ -79,12 +78,9 @@ namespace MultiIMUsw
 
         public void Dispose()
         {
-            if (this != null)
+            if (this.file != null)
             {
-                if (this.file != null)
-                {
-                    this.file.Dispose();
-                }
+                this.file.Dispose();
             }
         }
     }

@@ -58,12 +58,11 @@ namespace MultiIMUsw
                                 // A new path is added only after it has been compared with every
                                 // existing node.
                                 if(j == paths.Count -1){
-                                    dataNode tmp = new dataNode()
+                                    paths.Add(new dataNode()
                                     {
                                         index = new List<int> { i },
                                         path = cfg.spec[i].LogFilePath
-                                    };
-                                    paths.Add(tmp);
+                                    });
                                     break;
                                 }
                             }
@@ -73,12 +72,11 @@ namespace MultiIMUsw
                 else if (!String.IsNullOrEmpty(cfg.spec[i].LogFilePath))
                 {
                     // The first axis with a log file path creates the first node.
-                    dataNode tmp = new dataNode()
+                    paths.Add(new dataNode()
                     {
                         index = new List<int> { i },
                         path = cfg.spec[i].LogFilePath
-                    };
-                    paths.Add(tmp);
+                    });
                 }
             }
             this.path = cfg.logPathRoot;
@@ -150,7 +148,7 @@ namespace MultiIMUsw
                         {
                             file[k].Write(String.Format(CultureInfo.InvariantCulture, "{0:0.0000}", data[i].ImMsgNum));
                         }
-                        file[k].Write(String.Format(CultureInfo.InvariantCulture, (sep + " {0:0.0000}"), data[i].ImValues[paths[k].index[j]]));
+                        file[k].Write(String.Format(CultureInfo.InvariantCulture, sep + " {0:0.0000}", data[i].ImValues[paths[k].index[j]]));
                         if (j == paths[k].index.Count - 1)
                             file[k].WriteLine();
                     }
@@ -167,10 +165,7 @@ namespace MultiIMUsw
 
         public void Dispose()
         {
-            if (this != null)
-            {
-                this.Close();
-            }
+            this.Close();
         }
     }
 }
