@@ -72,10 +72,6 @@ namespace MultiIMUsw
         }
         void refresh_Elapsed(object sender, ElapsedEventArgs e)
         {
-            bool _iscalstep;
-            lock (_calStep) { _iscalstep = isCalStep; }
-            bool _resultVal; lock(_result){ _resultVal = this.result; }
-
             cntDwnDec();
             
             // A worker that ended, for example after Abort, without clearing isCalStep would leave
@@ -153,7 +149,6 @@ namespace MultiIMUsw
         {
             string msg = "";
             bool erFlag = true;
-            ImuDataType ref_data = new ImuDataType(datasize);
             if (!RotaryTable.IsAlive())
             {
                 msg += "Rotary table is disconnected !\n";
@@ -208,7 +203,6 @@ namespace MultiIMUsw
                             break;
                         }
                         i = 0;
-                        CalibrateDataType tmp = new CalibrateDataType(line);
                         CalibrateDataType[] newProc = new CalibrateDataType[this.procedure.Length + 1];
                         foreach (CalibrateDataType tmp_proc in this.procedure)
                         {
@@ -514,13 +508,13 @@ namespace MultiIMUsw
         }
         public string cntDwnGet()
         {
-            double var;
+            double ticks;
             lock (_cntDwn)
             {
-                var = (double)cntDwn;
+                ticks = cntDwn;
             }
             // Converts ticks back to seconds, e.g. 25 gives "2.5".
-            return (var / 10).ToString();
+            return (ticks / 10).ToString();
         }
 
 
