@@ -300,12 +300,12 @@ namespace MultiIMUsw
 
         public double GetSpeed(int axis)
         {
-            double Speed = 0;
+            double speed = 0;
             lock (_stat)
             {
-                Speed = table.actVel[axis];
+                speed = table.actVel[axis];
             }
-            return Speed;
+            return speed;
         }
 
         public double GetPossition(int axis)
@@ -456,39 +456,39 @@ namespace MultiIMUsw
                 break;
             }
             
-            string sp;
-            string[] sps = null ;
-            sp = "";
+            string text;
+            string[] lines = null;
+            text = "";
             if (waitForReply())
             {
                 lock (_reply)
                 {
-                    sp = reply;
+                    text = reply;
                 }
-                sps = sp.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                lines = text.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                 // A reply of one line or none carries no status or error pair, so the cached
                 // values stay as they were.
-                if (sps.GetLength(0) > 1)
+                if (lines.GetLength(0) > 1)
                 {
                     if(c == command.STATUS)
                     {
                         // A full status reply has six lines. A shorter one is dropped rather than
                         // half-parsed.
-                        if (sps.GetLength(0) > 5)
+                        if (lines.GetLength(0) > 5)
                         {
                             lock (_stat)
                             {
                                 // The last line of the reply is the error code and the one before
                                 // it is the status character. This holds for every command that
                                 // ends with ";TS;TE".
-                                table.actErr = int.Parse(sps[sps.GetLength(0) - 1]);
-                                table.actStat = char.Parse(sps[sps.GetLength(0) - 2]);
+                                table.actErr = int.Parse(lines[lines.GetLength(0) - 1]);
+                                table.actStat = char.Parse(lines[lines.GetLength(0) - 2]);
                                 // Speeds are stored as magnitudes, so GetSpeed never returns a
                                 // negative value.
-                                table.actVel[RotTableData.IA] = Math.Abs(double.Parse(sps[0], CultureInfo.InvariantCulture));
-                                table.actPos[RotTableData.IA] = double.Parse(sps[1], CultureInfo.InvariantCulture); ;
-                                table.actVel[RotTableData.OA] = Math.Abs(double.Parse(sps[2], CultureInfo.InvariantCulture));
-                                table.actPos[RotTableData.OA] = double.Parse(sps[3], CultureInfo.InvariantCulture);
+                                table.actVel[RotTableData.IA] = Math.Abs(double.Parse(lines[0], CultureInfo.InvariantCulture));
+                                table.actPos[RotTableData.IA] = double.Parse(lines[1], CultureInfo.InvariantCulture);
+                                table.actVel[RotTableData.OA] = Math.Abs(double.Parse(lines[2], CultureInfo.InvariantCulture));
+                                table.actPos[RotTableData.OA] = double.Parse(lines[3], CultureInfo.InvariantCulture);
                             }
                             ret = true;
                         }
@@ -501,8 +501,8 @@ namespace MultiIMUsw
                     {
                         lock (_stat)
                         {
-                            table.actErr = int.Parse(sps[sps.GetLength(0) - 1]);
-                            table.actStat = char.Parse(sps[sps.GetLength(0) - 2]);
+                            table.actErr = int.Parse(lines[lines.GetLength(0) - 1]);
+                            table.actStat = char.Parse(lines[lines.GetLength(0) - 2]);
                         }
                         ret = true;
                     }
@@ -512,7 +512,7 @@ namespace MultiIMUsw
                     lock (_saveCmd)
                     {
                         if (cmd == command.STATUS)
-                            isMoving = (table.actStat != 'P') ? true : false;
+                            isMoving = table.actStat != 'P';
                     }
                 }
                 else
@@ -564,7 +564,7 @@ namespace MultiIMUsw
             char[] sr = new char[cmd.Length + 1];
             for(int i = 0 ; i < cmd.Length ; i++)
             {
-                sr[i] = cmd.ToCharArray()[i];
+                sr[i] = cmd[i];
             }
             sr[sr.Length - 1] = '\r';
             if (sp.IsOpen)
