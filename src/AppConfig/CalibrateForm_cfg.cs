@@ -49,9 +49,8 @@ namespace AppConfig
         /// </summary>
         public bool ProcStepNumIsOk(int row_index)
         {
-            int anotherMatchStepCnt = 0, missMatchStepCnt = 0;
-            // Non-short-circuit OR; both comparisons are evaluated, which is harmless here.
-            if (procedure[row_index].command == CalCmd.ROTATE | procedure[row_index].command == CalCmd.STATIC)
+            int duplicateCnt = 0, predecessorCnt = 0;
+            if (procedure[row_index].command == CalCmd.ROTATE || procedure[row_index].command == CalCmd.STATIC)
             {
                 if (procedure[row_index].calFileLineNo < 0)
                     return false;
@@ -62,17 +61,17 @@ namespace AppConfig
                     if (i != row_index && (procedure[i].command == CalCmd.ROTATE || procedure[i].command == CalCmd.STATIC))
                     {
                         if(procedure[i].calFileLineNo == procedure[row_index].calFileLineNo)
-                            anotherMatchStepCnt++;
+                            duplicateCnt++;
                         else
                         {
                             // Looks for the predecessor number so the line numbers form a gapless
                             // run starting at 0.
                             if(procedure[row_index].calFileLineNo > 0 && procedure[i].calFileLineNo == procedure[row_index].calFileLineNo - 1)
-                                missMatchStepCnt++;
+                                predecessorCnt++;
                         }
                     }
                 }
-                if (anotherMatchStepCnt > 0 || (missMatchStepCnt <= 0 && procedure[row_index].calFileLineNo != 0))
+                if (duplicateCnt > 0 || (predecessorCnt <= 0 && procedure[row_index].calFileLineNo != 0))
                     return false;
             }
             return true;
@@ -138,7 +137,7 @@ namespace AppConfig
             possition = new RotTabStc();
             speed = new RotTabStc();
             time = 0.0f;
-            note = String.Empty; ;
+            note = String.Empty;
             calFileLineNo = 0;
         }
         /// <summary>

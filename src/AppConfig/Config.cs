@@ -562,8 +562,8 @@ namespace AppConfig
 		private float _speed;		// Maximal rotation speed in capital degrees per second.
 		private float _travelSpeed; // Maximal travelling speed in capital degrees per second.
 		private float _accel;		// Maximal rotation acceleration in capital degrees per second per second.
-		private float _decel;// / Maximal rotation deceleration in capital degrees per second per second.
-		private float _jerk;// / Maximal rotation jerk in capital degrees per second in every next moment.
+		private float _decel;		// Maximal rotation deceleration in capital degrees per second per second.
+		private float _jerk;		// Maximal rotation jerk in capital degrees per second in every next moment.
 		RotTabStc[] _posLimit;			// Inner and outer axis rotation position limit in capital degrees.
 		/// <summary>
 		/// Calculates rotation time for speficed axis.
