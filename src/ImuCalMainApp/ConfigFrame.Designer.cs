@@ -184,7 +184,7 @@ namespace ImuCalMainApp
             this.BTimportCfg1.TabIndex = 1;
             this.BTimportCfg1.Text = "Import settings";
             this.BTimportCfg1.UseVisualStyleBackColor = true;
-            this.BTimportCfg1.Click += new System.EventHandler(this.BTimportCfg1_Click);
+            this.BTimportCfg1.Click += new System.EventHandler(this.BTimportCfg_Click);
             // 
             // groupBox1
             // 
@@ -769,7 +769,7 @@ namespace ImuCalMainApp
             this.DGVcalProc.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.DGVcalProc_DataError);
             this.DGVcalProc.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.DGVcalProc_EditingControlShowing);
             this.DGVcalProc.RowHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.DGVcalProc_RowHeaderMouseClick);
-            this.DGVcalProc.MouseClick += new System.Windows.Forms.MouseEventHandler(this.DGVcalProc_CellContentClick);
+            this.DGVcalProc.MouseClick += new System.Windows.Forms.MouseEventHandler(this.DGVcalProc_MouseClick);
             // 
             // BTimportCfg2
             // 
@@ -779,7 +779,7 @@ namespace ImuCalMainApp
             this.BTimportCfg2.TabIndex = 2;
             this.BTimportCfg2.Text = "Import settings";
             this.BTimportCfg2.UseVisualStyleBackColor = true;
-            this.BTimportCfg2.Click += new System.EventHandler(this.BTimportCfg1_Click);
+            this.BTimportCfg2.Click += new System.EventHandler(this.BTimportCfg_Click);
             // 
             // LcalCfgStatus
             // 
@@ -917,7 +917,7 @@ namespace ImuCalMainApp
             this.DGVsensAndLog.TabIndex = 1;
             this.DGVsensAndLog.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.DGVsensAndLog_CellEndEdit);
             this.DGVsensAndLog.RowHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.DGVsensAndLog_RowHeaderMouseClick);
-            this.DGVsensAndLog.MouseClick += new System.Windows.Forms.MouseEventHandler(this.DGVsensAndLog_CellContentClick);
+            this.DGVsensAndLog.MouseClick += new System.Windows.Forms.MouseEventHandler(this.DGVsensAndLog_MouseClick);
             // 
             // BTimportCfg3
             // 
@@ -927,7 +927,7 @@ namespace ImuCalMainApp
             this.BTimportCfg3.TabIndex = 2;
             this.BTimportCfg3.Text = "Import settings";
             this.BTimportCfg3.UseVisualStyleBackColor = true;
-            this.BTimportCfg3.Click += new System.EventHandler(this.BTimportCfg1_Click);
+            this.BTimportCfg3.Click += new System.EventHandler(this.BTimportCfg_Click);
             // 
             // label2
             // 

@@ -57,7 +57,7 @@ namespace ImuCalMainApp
 
 
         // BUTTON import settings (all tabs)
-        private void BTimportCfg1_Click(object sender, EventArgs e)
+        private void BTimportCfg_Click(object sender, EventArgs e)
         {
             bool changed = false;
             // All three import buttons share this handler. The tab is identified by the name of
@@ -237,7 +237,6 @@ namespace ImuCalMainApp
             }
 
             // Force a check to see that each param is in range
-            TBmaxSpeed_TextChanged(null, null);
             TBmaxSpeed_TextChanged(null, null);
             TBtravelSpeed_TextChanged(null, null);
             TBmaxAccel_TextChanged(null, null);
@@ -720,9 +719,8 @@ namespace ImuCalMainApp
             // Row numbers and ident.
             foreach (DataGridViewRow r in DGVsensAndLog.Rows)
             {
-                var headerCell = r.HeaderCell;
                 // Row headers show 1-based step numbers: the row at index 0 shows "1".
-                headerCell.Value = string.Format("{0}", r.Index + 1);
+                r.HeaderCell.Value = string.Format("{0}", r.Index + 1);
             }
 
             // Re-colours every row after each rebind, so duplicate and incomplete rows show up at
@@ -732,7 +730,7 @@ namespace ImuCalMainApp
         }
 
         // Check if row is empty - open context menu.
-        private void DGVsensAndLog_CellContentClick(object sender, MouseEventArgs e)
+        private void DGVsensAndLog_MouseClick(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {
@@ -808,33 +806,33 @@ namespace ImuCalMainApp
         private void DatagridFeedUp()
         {
             // Create columns
-            DataGridViewTextBoxColumn c1 = new DataGridViewTextBoxColumn();
-            c1.DataPropertyName = "SensorName";
-            c1.HeaderText = "Sensor Name";
+            DataGridViewTextBoxColumn sensorNameColumn = new DataGridViewTextBoxColumn();
+            sensorNameColumn.DataPropertyName = "SensorName";
+            sensorNameColumn.HeaderText = "Sensor Name";
 
-            DataGridViewTextBoxColumn c2 = new DataGridViewTextBoxColumn();
-            c2.DataPropertyName = "AxisName";
-            c2.HeaderText = "Axis Name";
+            DataGridViewTextBoxColumn axisNameColumn = new DataGridViewTextBoxColumn();
+            axisNameColumn.DataPropertyName = "AxisName";
+            axisNameColumn.HeaderText = "Axis Name";
 
-            DataGridViewTextBoxColumn c5 = new DataGridViewTextBoxColumn();
-            c5.DataPropertyName = "LogFilePath";
-            c5.HeaderText = "Log file path";
+            DataGridViewTextBoxColumn logFilePathColumn = new DataGridViewTextBoxColumn();
+            logFilePathColumn.DataPropertyName = "LogFilePath";
+            logFilePathColumn.HeaderText = "Log file path";
 
-            DataGridViewCheckBoxColumn c3 = new DataGridViewCheckBoxColumn();
-            c3.DataPropertyName = "Show";
-            c3.HeaderText = "Show";
+            DataGridViewCheckBoxColumn showColumn = new DataGridViewCheckBoxColumn();
+            showColumn.DataPropertyName = "Show";
+            showColumn.HeaderText = "Show";
 
-            DataGridViewComboBoxColumn c4 = new DataGridViewComboBoxColumn();
-            c4.DataSource = Enum.GetValues(typeof(AppConfig.sensType));
-            c4.DataPropertyName = "SensType";
-            c4.HeaderText = "Axis Type";
+            DataGridViewComboBoxColumn axisTypeColumn = new DataGridViewComboBoxColumn();
+            axisTypeColumn.DataSource = Enum.GetValues(typeof(AppConfig.sensType));
+            axisTypeColumn.DataPropertyName = "SensType";
+            axisTypeColumn.HeaderText = "Axis Type";
 
 
             // The cell indices used in checkAll depend on this order: 0 is the sensor name, 1 the
             // axis name, 2 the axis type, then Show and the log file path. The columns of an
             // earlier binding go first, so each rebind leaves one set.
             DGVsensAndLog.Columns.Clear();
-            DGVsensAndLog.Columns.AddRange(new DataGridViewColumn[] {c1,c2,c4,c3,c5});            
+            DGVsensAndLog.Columns.AddRange(new DataGridViewColumn[] {sensorNameColumn,axisNameColumn,axisTypeColumn,showColumn,logFilePathColumn});            
         }
 
         // context menus click functions.
@@ -1150,8 +1148,7 @@ namespace ImuCalMainApp
             // Row numbers and ident.
             foreach (DataGridViewRow r in DGVcalProc.Rows)
             {
-                var headerCell = r.HeaderCell;
-                headerCell.Value = string.Format("{0}", r.Index + 1);
+                r.HeaderCell.Value = string.Format("{0}", r.Index + 1);
             }
 
             // Re-checks every step, recolouring the cells and refreshing the tab status.
@@ -1167,7 +1164,7 @@ namespace ImuCalMainApp
         }
 
         // Check if row is empty - open context menu.
-        private void DGVcalProc_CellContentClick(object sender, MouseEventArgs e)
+        private void DGVcalProc_MouseClick(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {
@@ -1243,8 +1240,6 @@ namespace ImuCalMainApp
         // On each row, change to appropriate permissions when a command is selected
         private void checkRow(int row_index)
         {
-            bool isOk = false;
-
             // Each command unlocks its own set of columns. The rest are greyed out and made
             // read-only, and the command's rules are then checked and failing cells marked red.
             switch (_configAppCfg.calCfg.procedure[row_index].command)
@@ -1466,56 +1461,56 @@ namespace ImuCalMainApp
         private void cDatagridFeedUp()
         {
             // Create columns
-            DataGridViewComboBoxColumn c2 = new DataGridViewComboBoxColumn();
-            c2.DataSource = Enum.GetValues(typeof(AppConfig.CalCmd));
-            c2.DataPropertyName = "command";
-            c2.HeaderText = "Command";
+            DataGridViewComboBoxColumn commandColumn = new DataGridViewComboBoxColumn();
+            commandColumn.DataSource = Enum.GetValues(typeof(AppConfig.CalCmd));
+            commandColumn.DataPropertyName = "command";
+            commandColumn.HeaderText = "Command";
 
-            DataGridViewTextBoxColumn c3 = new DataGridViewTextBoxColumn();
-            c3.DataPropertyName = "possitionIA";
-            c3.HeaderText = "Pos IA [dg]";
+            DataGridViewTextBoxColumn posIAColumn = new DataGridViewTextBoxColumn();
+            posIAColumn.DataPropertyName = "possitionIA";
+            posIAColumn.HeaderText = "Pos IA [dg]";
 
-            DataGridViewTextBoxColumn c4 = new DataGridViewTextBoxColumn();
-            c4.DataPropertyName = "possitionOA";
-            c4.HeaderText = "Pos OA [dg]";
+            DataGridViewTextBoxColumn posOAColumn = new DataGridViewTextBoxColumn();
+            posOAColumn.DataPropertyName = "possitionOA";
+            posOAColumn.HeaderText = "Pos OA [dg]";
 
-            DataGridViewTextBoxColumn c5 = new DataGridViewTextBoxColumn();
-            c5.DataPropertyName = "speedIA";
-            c5.HeaderText = "Speed IA [dg/s]";
+            DataGridViewTextBoxColumn speedIAColumn = new DataGridViewTextBoxColumn();
+            speedIAColumn.DataPropertyName = "speedIA";
+            speedIAColumn.HeaderText = "Speed IA [dg/s]";
 
 
-            DataGridViewTextBoxColumn c6 = new DataGridViewTextBoxColumn();
-            c6.DataPropertyName = "speedOA";
-            c6.HeaderText = "Speed OA [dg/s]";
+            DataGridViewTextBoxColumn speedOAColumn = new DataGridViewTextBoxColumn();
+            speedOAColumn.DataPropertyName = "speedOA";
+            speedOAColumn.HeaderText = "Speed OA [dg/s]";
 
-            DataGridViewTextBoxColumn c7 = new DataGridViewTextBoxColumn();
-            c7.DataPropertyName = "time";
-            c7.HeaderText = "Time [s]";
+            DataGridViewTextBoxColumn timeColumn = new DataGridViewTextBoxColumn();
+            timeColumn.DataPropertyName = "time";
+            timeColumn.HeaderText = "Time [s]";
 
-            DataGridViewTextBoxColumn c8 = new DataGridViewTextBoxColumn();
-            c8.DataPropertyName = "note";
-            c8.HeaderText = "Note";
+            DataGridViewTextBoxColumn noteColumn = new DataGridViewTextBoxColumn();
+            noteColumn.DataPropertyName = "note";
+            noteColumn.HeaderText = "Note";
 
-            DataGridViewTextBoxColumn c9 = new DataGridViewTextBoxColumn();
-            c9.DataPropertyName = "calFileLineNo";
-            c9.HeaderText = "Row num";
+            DataGridViewTextBoxColumn rowNumColumn = new DataGridViewTextBoxColumn();
+            rowNumColumn.DataPropertyName = "calFileLineNo";
+            rowNumColumn.HeaderText = "Row num";
 
-            DataGridViewTextBoxColumn c10 = new DataGridViewTextBoxColumn();
-            c10.DataPropertyName = "possition";
-            c10.HeaderText = "pos";
-            c10.Visible = false;
+            DataGridViewTextBoxColumn positionColumn = new DataGridViewTextBoxColumn();
+            positionColumn.DataPropertyName = "possition";
+            positionColumn.HeaderText = "pos";
+            positionColumn.Visible = false;
 
-            DataGridViewTextBoxColumn c11 = new DataGridViewTextBoxColumn();
-            c11.DataPropertyName = "speed";
-            c11.HeaderText = "sp";
-            c11.Visible = false;
+            DataGridViewTextBoxColumn speedColumn = new DataGridViewTextBoxColumn();
+            speedColumn.DataPropertyName = "speed";
+            speedColumn.HeaderText = "sp";
+            speedColumn.Visible = false;
 
 
             // The resulting column order is the one checkRow reads: 0 command, 1 and 2 positions,
             // 3 and 4 speeds, 5 pos and 6 sp (both hidden), 7 time, 8 note and 9 row number. The
             // columns of an earlier binding go first, so each rebind leaves one set.
             DGVcalProc.Columns.Clear();
-            DGVcalProc.Columns.AddRange(new DataGridViewColumn[] { c2, c3, c4, c5, c6, c10, c11, c7, c8, c9});
+            DGVcalProc.Columns.AddRange(new DataGridViewColumn[] { commandColumn, posIAColumn, posOAColumn, speedIAColumn, speedOAColumn, positionColumn, speedColumn, timeColumn, noteColumn, rowNumColumn});
         }
 
         // context menus click functions.
