@@ -31,7 +31,6 @@ namespace MultiIMUsw
         // procedure story
         public bool isProcedure;
         public CalibrateDataType[] procedure = new CalibrateDataType[0];
-        private int datasize = 0;
         public int CalStepCnt = 0;
         // The configured procedure and the devices it runs on, kept by Init.
         private AppConfig.AppCfg cfg;
@@ -43,7 +42,6 @@ namespace MultiIMUsw
         public Calibrate(AppConfig.AppCfg cfg)
         {
             this.cfg = cfg;
-            datasize = cfg.sensCfg.axisCnt;
             isProcedure = false;
             // 100 ms tick: cntDwn is held in tenths of a second, matching cntDwnSet's times-10
             // scaling.
